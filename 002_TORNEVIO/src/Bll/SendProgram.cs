@@ -7,8 +7,8 @@ using TORNEVIO.Common;
 using TORNEVIO.Model;
 using COM.Control;
 using TORNEVIO.SendService;
-using TORNEVIO.SendService.M_Program;
-using TORNEVIO.SendService.T_Send;
+using static TORNEVIO.SendService.M_Program;
+using static TORNEVIO.SendService.T_Send;
 
 namespace TORNEVIO.Bll
 {

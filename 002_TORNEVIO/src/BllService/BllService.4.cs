@@ -52,12 +52,12 @@ namespace TORNEVIO.BllService {
             // If nothing is subscribed, the result and any error are dropped without notice. A
             // failed async call therefore goes unreported unless a handler is attached before the
             // call is started.
-            if ((this.EditConfigSetProgramStateCompleted != null)) {
+            if ((this.ah != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Faults and transport failures are not thrown here; they arrive in
                 // invokeArgs.Error. invokeArgs.Results uses the same layout as the synchronous
                 // results array, with the return value at index 0.
-                this.EditConfigSetProgramStateCompleted(this, new EditConfigSetProgramStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ah(this, new EditConfigSetProgramStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -91,11 +91,11 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnEditConfigSetProgramNullOperationCompleted(object arg) {
-            if ((this.EditConfigSetProgramNullCompleted != null)) {
+            if ((this.ai != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber to EditConfigSetProgramNullCompleted, both the outcome and
                 // any error of this call are lost.
-                this.EditConfigSetProgramNullCompleted(this, new EditConfigSetProgramNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ai(this, new EditConfigSetProgramNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -133,11 +133,11 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnCheckGprsCodeOperationCompleted(object arg) {
-            if ((this.CheckGprsCodeCompleted != null)) {
+            if ((this.aj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Check Error before reading the result. A failed call still raises this event,
                 // with the exception carried in the arguments.
-                this.CheckGprsCodeCompleted(this, new CheckGprsCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aj(this, new CheckGprsCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -176,9 +176,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnCheckWlanCodeOperationCompleted(object arg) {
-            if ((this.CheckWlanCodeCompleted != null)) {
+            if ((this.ak != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckWlanCodeCompleted(this, new CheckWlanCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ak(this, new CheckWlanCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -222,9 +222,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnGetTextFilterOperationCompleted(object arg) {
-            if ((this.GetTextFilterCompleted != null)) {
+            if ((this.al != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetTextFilterCompleted(this, new GetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.al(this, new GetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -260,9 +260,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnSetTextFilterOperationCompleted(object arg) {
-            if ((this.SetTextFilterCompleted != null)) {
+            if ((this.am != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SetTextFilterCompleted(this, new SetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.am(this, new SetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -299,9 +299,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnClearSendIndexOperationCompleted(object arg) {
-            if ((this.ClearSendIndexCompleted != null)) {
+            if ((this.an != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ClearSendIndexCompleted(this, new ClearSendIndexCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.an(this, new ClearSendIndexCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -347,9 +347,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigLoadOperationCompleted(object arg) {
-            if ((this.ProgramConfigLoadCompleted != null)) {
+            if ((this.ao != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigLoadCompleted(this, new ProgramConfigLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ao(this, new ProgramConfigLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -391,9 +391,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigLoadAOperationCompleted(object arg) {
-            if ((this.ProgramConfigLoadACompleted != null)) {
+            if ((this.ap != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigLoadACompleted(this, new ProgramConfigLoadACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ap(this, new ProgramConfigLoadACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -435,9 +435,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigSetTypeOperationCompleted(object arg) {
-            if ((this.ProgramConfigSetTypeCompleted != null)) {
+            if ((this.aq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigSetTypeCompleted(this, new ProgramConfigSetTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aq(this, new ProgramConfigSetTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -479,9 +479,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnRuleDialogLoadOperationCompleted(object arg) {
-            if ((this.RuleDialogLoadCompleted != null)) {
+            if ((this.ar != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RuleDialogLoadCompleted(this, new RuleDialogLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ar(this, new RuleDialogLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -531,9 +531,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigAddProgramOperationCompleted(object arg) {
-            if ((this.ProgramConfigAddProgramCompleted != null)) {
+            if ((this.at != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigAddProgramCompleted(this, new ProgramConfigAddProgramCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.at(this, new ProgramConfigAddProgramCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -574,9 +574,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigGetDetailOperationCompleted(object arg) {
-            if ((this.ProgramConfigGetDetailCompleted != null)) {
+            if ((this.au != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigGetDetailCompleted(this, new ProgramConfigGetDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.au(this, new ProgramConfigGetDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -610,9 +610,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigSetNullOperationCompleted(object arg) {
-            if ((this.ProgramConfigSetNullCompleted != null)) {
+            if ((this.av != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigSetNullCompleted(this, new ProgramConfigSetNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.av(this, new ProgramConfigSetNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -651,9 +651,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigSetNullBySingleOperationCompleted(object arg) {
-            if ((this.ProgramConfigSetNullBySingleCompleted != null)) {
+            if ((this.aw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ProgramConfigSetNullBySingleCompleted(this, new ProgramConfigSetNullBySingleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aw(this, new ProgramConfigSetNullBySingleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

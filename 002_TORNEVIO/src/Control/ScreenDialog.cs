@@ -15,6 +15,7 @@ using TORNEVIO.BllService;
 using TORNEVIO.SendService;
 using M_ScreenSearchDataTable = TORNEVIO.BllService.M_Screen.M_ScreenSearchDataTable;
 using M_ScreenSearchRow = TORNEVIO.BllService.M_Screen.M_ScreenSearchRow;
+using SecuritySoapHeader = TORNEVIO.BllService.SecuritySoapHeader;
 
 
 namespace TORNEVIO.Control

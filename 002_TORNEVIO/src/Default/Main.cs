@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Sunisoft.IrisSkin;
 using COM.Library;
-using TORNEVIO.ConfigService.S_Menu;
+using TORNEVIO.ConfigService;
 using TORNEVIO.Common;
 
 namespace TORNEVIO.Default

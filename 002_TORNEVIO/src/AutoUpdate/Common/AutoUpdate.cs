@@ -366,7 +366,8 @@ namespace AutoUpdate.Common
                     m_AllDownloadBytesLen += updateFileInfo.DownloadFileLength;
                 }
 
-                //循环下载升级信息文件列表
+                //循环下载升级信息文件列表（版本控制文件本身不计入进度）
+                m_AlreadyDownLoadBytesLen = 0;
                 m_MessageStr = "正在下载更新文件...";
                 if (m_SendDownloadMessage != null)
                 {

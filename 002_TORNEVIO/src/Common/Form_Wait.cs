@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+using COM.Library;
+
+namespace TORNEVIO.Common
+{
+    /// <summary>
+    /// 数据交换时的等待窗口（模态，重复使用）
+    /// </summary>
+    public partial class Form_Wait : Form
+    {
+        #region MemberVariable
+        private volatile bool m_IsHandStop = false;
+        #endregion
+
+        #region PropertyVariable
+        /// <summary>
+        /// 用户是否按了停止（每次显示时复位）
+        /// </summary>
+        public bool IsHandStop
+        {
+            get { return m_IsHandStop; }
+        }
+        #endregion
+
+        #region ConstructMethod
+        public Form_Wait()
+        {
+            InitializeComponent();
+            RegionEvent();
+        }
+        #endregion
+
+        #region RegionEvent
+        private void RegionEvent()
+        {
+            Load += new EventHandler(Form_Wait_Load);
+            VisibleChanged += new EventHandler(Form_Wait_VisibleChanged);
+            btnStop.Click += new EventHandler(btnStop_Click);
+        }
+        #endregion
+
+        #region ControlEvent
+        private void Form_Wait_Load(object sender, EventArgs e)
+        {
+            new LangHelper().SetLanguage(this, COM.Control.Base.AppLang, COM.Control.Base.LangPath);
+        }
+
+        private void Form_Wait_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+            {
+                m_IsHandStop = false;
+            }
+        }
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            m_IsHandStop = true;
+            Close();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,2 @@
+/* Stand-in for sun_medit.dll (the program editor); see editor.h. */
+#include "editor.h"
