@@ -1,3 +1,4 @@
+extern alias updater;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -113,7 +114,7 @@ namespace Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += Answer;
                 timer.Start();
-                Application.Run(new AutoUpdate.Form_Update());
+                Application.Run(new updater::AutoUpdate.Form_Update());
             });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
@@ -125,7 +126,7 @@ namespace Tests
         {
             foreach (Form f in Application.OpenForms)
             {
-                var select = f as AutoUpdate.Form_Select;
+                var select = f as updater::AutoUpdate.Form_Select;
                 if (select != null && select.Visible)
                 {
                     Boxes.Add(select.RtbMessage.Text);
@@ -139,7 +140,7 @@ namespace Tests
                     return;
                 }
             }
-            var update = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as AutoUpdate.Form_Update : null;
+            var update = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as updater::AutoUpdate.Form_Update : null;
             if (cancel && update != null && downloading())
             {
                 cancel = false;

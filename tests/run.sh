@@ -10,4 +10,5 @@ fi
 export MONO_IOMAP=all
 dotnet build 001_AutoUpdate/AutoUpdate.csproj
 dotnet build 002_TORNEVIO/TORNEVIO.csproj
+dotnet build stubs/server/server.csproj
 dotnet test tests/Tests.csproj

@@ -1,7 +1,9 @@
 /* Stand-in for shell32.dll ShellExecute, which the updater (001_AutoUpdate/src/Common/ExecUpdateProc.cs)
  * uses to start AutoUpdate.exe or restart client.exe. Here the named exe is started with `mono` in the
- * given folder, detached from this process. As on Windows, a value above 32 means success; 2 means
- * the file was not found. The StringBuilder arguments arrive as char*. */
+ * given folder, detached from this process. Under Mono the updater's own folder (SELF_PATHNAME) is that
+ * of the mono binary, upper-cased, so a file that is not in the given folder is taken from the current
+ * folder, where the programs run. As on Windows, a value above 32 means success; 2 means the file was
+ * not found. The StringBuilder arguments arrive as char*. */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <string.h>
@@ -17,8 +19,12 @@ int ShellExecute(void *hwnd, const char *op, const char *file, const char *param
         snprintf(path, sizeof path, "%s/%s", dir, file);
     else
         snprintf(path, sizeof path, "%s", file);
-    if (access(path, R_OK) != 0)
-        return 2;
+    if (access(path, R_OK) != 0) {
+        snprintf(path, sizeof path, "%s", file);
+        dir = NULL;
+        if (access(path, R_OK) != 0)
+            return 2;
+    }
 
     pid = fork();
     if (pid < 0)

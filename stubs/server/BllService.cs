@@ -2,7 +2,7 @@
 // proxy's web methods, with the proxy's parameter names.
 namespace StubServer
 {
-    public class BllService : ServiceBase
+    public partial class BllService : ServiceBase
     {
     }
 }

@@ -7,7 +7,7 @@ using TORNEVIO.ConfigService;
 
 namespace StubServer
 {
-    public class ConfigService : ServiceBase
+    public partial class ConfigService : ServiceBase
     {
         /// <summary>The header is right and password is user's.</summary>
         bool LoginOk(string user, string password)

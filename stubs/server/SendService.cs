@@ -6,7 +6,7 @@ using COM.Library;
 
 namespace StubServer
 {
-    public class SendService : ServiceBase
+    public partial class SendService : ServiceBase
     {
         public DataSet ExceSQL(string sql, ref string errorInfo)
         {

@@ -1,8 +1,8 @@
 #!/bin/sh
 # Database for the server stand-in: a private PostgreSQL cluster (default /tmp/tornevio-pg, port
 # 5433, database tornevio, user postgres, trust auth on 127.0.0.1). Creates the cluster if missing,
-# starts it, creates the database and loads 002_TORNEVIO/db/schema.sql + seed.sql when it has no
-# tables. Safe to run again. Override with PGDATA, PGPORT, PGDATABASE.
+# starts it, creates the database and loads 002_TORNEVIO/db/schema.sql + seed*.sql when it has no
+# tables (FRESH=1 drops the database first). Safe to run again. Override with PGDATA, PGPORT, PGDATABASE.
 set -e
 PGDATA=${PGDATA:-/tmp/tornevio-pg}
 PGPORT=${PGPORT:-5433}
@@ -23,8 +23,9 @@ if ! pg "'$BIN/pg_ctl' -D '$PGDATA' status" >/dev/null 2>&1; then
 fi
 
 PSQL="psql -h 127.0.0.1 -p $PGPORT -U postgres -v ON_ERROR_STOP=1 -qtA"
+[ -z "${FRESH:-}" ] || $PSQL -d postgres -c "drop database if exists $DB"
 [ -n "$($PSQL -d postgres -c "select 1 from pg_database where datname='$DB'")" ] || $PSQL -d postgres -c "create database $DB"
 if [ "$($PSQL -d "$DB" -c "select count(*) from pg_tables where schemaname='public'")" = 0 ]; then
-    PGCLIENTENCODING=UTF8 $PSQL -d "$DB" -1 -f "$DBDIR/schema.sql" -f "$DBDIR/seed.sql"
+    PGCLIENTENCODING=UTF8 $PSQL -d "$DB" -1 -f "$DBDIR/schema.sql" $(for f in "$DBDIR"/seed*.sql; do printf ' -f %s' "$f"; done)
 fi
 echo "database $DB on 127.0.0.1:$PGPORT"

@@ -56,7 +56,7 @@ namespace TORNEVIO.Default
             // 
             this.lblRePWD.Location = new System.Drawing.Point(6, 77);
             this.lblRePWD.Name = "lblRePWD";
-            this.lblRePWD.Size = new System.Drawing.Size(91, 12);
+            this.lblRePWD.Size = new System.Drawing.Size(91, 15);
             this.lblRePWD.TabIndex = 5;
             this.lblRePWD.Text = "Confirm";
             this.lblRePWD.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -74,7 +74,7 @@ namespace TORNEVIO.Default
             // 
             this.lblNewPWD.Location = new System.Drawing.Point(6, 50);
             this.lblNewPWD.Name = "lblNewPWD";
-            this.lblNewPWD.Size = new System.Drawing.Size(91, 12);
+            this.lblNewPWD.Size = new System.Drawing.Size(91, 15);
             this.lblNewPWD.TabIndex = 3;
             this.lblNewPWD.Text = "New password";
             this.lblNewPWD.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -92,7 +92,7 @@ namespace TORNEVIO.Default
             // 
             this.lblOldPWD.Location = new System.Drawing.Point(6, 23);
             this.lblOldPWD.Name = "lblOldPWD";
-            this.lblOldPWD.Size = new System.Drawing.Size(91, 12);
+            this.lblOldPWD.Size = new System.Drawing.Size(91, 15);
             this.lblOldPWD.TabIndex = 1;
             this.lblOldPWD.Text = "Old password";
             this.lblOldPWD.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

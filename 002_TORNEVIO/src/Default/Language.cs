@@ -1,6 +1,6 @@
 using System;
-using System.Configuration;
 using System.Windows.Forms;
+using System.Xml;
 using COM.Control;
 using COM.Library;
 
@@ -77,10 +77,13 @@ namespace TORNEVIO.Default
         /// </summary>
         private void btnYes_Click(object sender, EventArgs e)
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("AppLang");
-            config.AppSettings.Settings.Add("AppLang", rdoEN.Checked ? "EN" : "CN");
-            config.Save(ConfigurationSaveMode.Modified);
+            string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            XmlDocument doc = new XmlDocument();
+            doc.PreserveWhitespace = true;
+            doc.Load(file);
+            XmlElement node = (XmlElement)doc.SelectSingleNode("//appSettings/add[@key='AppLang']");
+            node.SetAttribute("value", rdoEN.Checked ? "EN" : "CN");
+            doc.Save(file);
 
             DialogResult = DialogResult.OK;
         }

@@ -52,7 +52,7 @@ namespace TORNEVIO.Default
             // 
             this.lblUserPWD.Location = new System.Drawing.Point(6, 50);
             this.lblUserPWD.Name = "lblUserPWD";
-            this.lblUserPWD.Size = new System.Drawing.Size(75, 12);
+            this.lblUserPWD.Size = new System.Drawing.Size(75, 15);
             this.lblUserPWD.TabIndex = 3;
             this.lblUserPWD.Text = "Password";
             this.lblUserPWD.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -69,7 +69,7 @@ namespace TORNEVIO.Default
             // 
             this.lblUserID.Location = new System.Drawing.Point(6, 23);
             this.lblUserID.Name = "lblUserID";
-            this.lblUserID.Size = new System.Drawing.Size(75, 12);
+            this.lblUserID.Size = new System.Drawing.Size(75, 15);
             this.lblUserID.TabIndex = 1;
             this.lblUserID.Text = "UserID";
             this.lblUserID.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Sunisoft.IrisSkin;
 using AutoUpdate.Common;
 using COM.Control;
-using TORNEVIO.Common;
 
 namespace TORNEVIO.Default
 {
@@ -23,25 +22,19 @@ namespace TORNEVIO.Default
 
             //皮肤引擎
             SkinEngine skin = new SkinEngine();
+            Main main = new Main(skin, null);
 
-            // The update check reports back through the login form (its dialogs and the exit
-            // after starting AutoUpdate.exe are invoked on it), so its handle is created first.
-            Login login = new Login();
-            IntPtr handle = login.Handle;
+            // The update check reports back through the main form (its dialogs and the exit after
+            // starting AutoUpdate.exe are invoked on it), so its handle is created first.
+            IntPtr handle = main.Handle;
 
             //检查升级：有新版本时启动升级程序并退出本程序
-            ExecUpdatePorc.getInstance().AutoProcUpdateCheck(login);
+            ExecUpdatePorc.getInstance().AutoProcUpdateCheck(main);
 
-            //首次登录；取消时登录窗体自己结束程序
-            if (login.ShowDialog() != DialogResult.OK)
-            {
-                return;
-            }
-
-            //封装成singleton对象，以便全局使用
-            LoginUserInfo.getInstance().initLoginUserInfo(Base.UserID);
-
-            Application.Run(new Main(skin, login.MenuList));
+            // 首次登录走主窗体自己的登录流程（登录窗体、冻结检查、菜单），与"重新登录"相同；
+            // 取消时登录窗体自己结束程序
+            main.Load += delegate { main.WinObject.CallLogout(); };
+            Application.Run(main);
         }
     }
 }
