@@ -19,12 +19,15 @@ namespace Tests
     {
         public static readonly string Db = Environment.GetEnvironmentVariable("TEST_DB") ?? "tornevio_test";
         public static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("TEST_PORT") ?? "8088");
+        /// <summary>The server's Download folder, where tests publish updates.</summary>
+        public static readonly string Download = Path.Combine(Path.GetTempPath(), "download" + Guid.NewGuid().ToString("N"));
         Process server;
 
         public Services()
         {
             Sh("stubs/server/start-db.sh", "FRESH", "1");
-            server = Process.Start(new ProcessStartInfo("mono", "stubs/server/bin/server.exe DbName=" + Db + " Prefix=http://127.0.0.1:" + Port + "/")
+            Directory.CreateDirectory(Download);
+            server = Process.Start(new ProcessStartInfo("mono", "stubs/server/bin/server.exe DbName=" + Db + " Prefix=http://127.0.0.1:" + Port + "/ Download=" + Download)
             {
                 WorkingDirectory = Paths.Root,
                 UseShellExecute = false,
