@@ -33,8 +33,9 @@ namespace Tests
             {
                 p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
                 p.BeginOutputReadLine();
+                // the programs it starts keep its output open, so only the process is waited for
                 if (!p.WaitForExit(seconds * 1000)) { p.Kill(); lines.Add("timed out"); }
-                p.WaitForExit();
+                Thread.Sleep(200);
             }
             return lines;
         }
@@ -53,7 +54,8 @@ namespace Tests
             File.WriteAllText(Path.Combine(Dir, "driver.exe.config"), config);
             var r = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(
                 new CompilerParameters(new[] { Path.Combine(Dir, "Tests.dll") }) { GenerateExecutable = true, OutputAssembly = Path.Combine(Dir, "driver.exe") },
-                "class D { [System.STAThread] static void Main(string[] a) { Tests.ClientRun.Main(a); } }");
+                "[assembly: System.Reflection.AssemblyVersion(\"" + typeof(TORNEVIO.Default.Main).Assembly.GetName().Version +
+                "\")] class D { [System.STAThread] static void Main(string[] a) { Tests.ClientRun.Main(a); } }");
             Assert.False(r.Errors.HasErrors);
         }
 
@@ -94,8 +96,14 @@ namespace Tests
             throw new TimeoutException(type);
         }
 
-        static T Ui<T>(Control c, Func<T> f) { return (T)c.Invoke(f); }
-        static void Post(Control c, Action a) { c.BeginInvoke(a); }
+        static T Ui<T>(Control c, Func<T> f) { return (T)On(c).Invoke(f); }
+        static void Post(Control c, Action a) { On(c).BeginInvoke(a); }
+
+        /// <summary>All forms share the UI thread: a form whose handle is gone is reached through another.</summary>
+        static Control On(Control c)
+        {
+            return c.IsHandleCreated ? c : Application.OpenForms.Cast<Form>().First(f => f.IsHandleCreated);
+        }
         static Control Find(Form f, string name) { return Ui(f, () => f.Controls.Find(name, true)[0]); }
 
         /// <summary>Prints the box's message and closes it with the given answer.</summary>
@@ -104,9 +112,10 @@ namespace Tests
             Form box = Wait(type);
             string text = Ui(box, () => type == "MessageBoxForm"
                 ? (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box)
-                : box.Controls.Find("lblMessage", true)[0].Text);
+                : box.Controls.Find(type == "Form_Select" ? "Rtb_Message" : "lblMessage", true)[0].Text);
             Out("box " + text);
-            Post(box, () => box.DialogResult = answer);
+            if (type == "Form_Select") Click(box, "bt_OK");
+            else Post(box, () => box.DialogResult = answer);
             Thread.Sleep(300);
         }
 
@@ -151,12 +160,31 @@ namespace Tests
             Out("user " + Ui(main, () => main.Controls.OfType<StatusStrip>().First().Items["statusCurrentUser"].Text));
         }
 
+        static void Click(Form f, string button)
+        {
+            Post(f, () => ((Button)f.Controls.Find(button, true)[0]).PerformClick());
+        }
+
+        static void Type(Form f, string box, string text)
+        {
+            Ui(f, () => f.Controls.Find(box, true)[0].Text = text);
+        }
+
+        /// <summary>Waits for the program to end by itself.</summary>
+        static void Ends()
+        {
+            Thread.Sleep(20000);
+            Out("still running");
+        }
+
+        /// <summary>WM_SYSCOMMAND as the window's title-bar buttons send it.</summary>
         static void SendSysCommand(Form main, int command)
         {
-            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-            MethodInfo send = xplat.GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static, null,
-                new[] { typeof(IntPtr), typeof(int), typeof(IntPtr), typeof(IntPtr) }, null);
-            Post(main, () => send.Invoke(null, new object[] { main.Handle, 0x112, new IntPtr(command), IntPtr.Zero }));
+            MethodInfo send = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+                .GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static)
+                .First(m => m.Name == "SendMessage" && m.GetParameters().Length == 4 && m.GetParameters()[1].ParameterType.IsEnum);
+            object msg = Enum.ToObject(send.GetParameters()[1].ParameterType, 0x112);
+            Post(main, () => send.Invoke(null, new object[] { main.Handle, msg, new IntPtr(command), IntPtr.Zero }));
         }
 
         // ---- scenarios ----
@@ -188,6 +216,107 @@ namespace Tests
             Out("main hidden " + !Ui(main, () => main.Visible));
             Login("editor", "123456");
             ShowMain(Main_());
+        }
+
+        static void password()
+        {
+            Login("auditor", "123456");
+            Form main = Main_();
+            Menu(main, "itemChangePWD");
+            Form pwd = Wait("FrmChangePWD");
+            Click(pwd, "btnYes");
+            Box("Message", DialogResult.OK);
+            Type(pwd, "txtOldPWD", "123456");
+            Type(pwd, "txtNewPWD", "654321");
+            Type(pwd, "txtRePWD", "654320");
+            Click(pwd, "btnYes");
+            Box("Message", DialogResult.OK);
+            Type(pwd, "txtRePWD", "654321");
+            Click(pwd, "btnYes");
+            Thread.Sleep(1000);
+            Out("dialog closed " + !Ui(pwd, () => pwd.Visible));
+            Menu(main, "itemLogin");
+            Login("auditor", "123456");
+            Box("Message", DialogResult.OK);
+            Login("auditor", "654321");
+            ShowMain(Main_());
+            Menu(main, "itemChangePWD");
+            pwd = Wait("FrmChangePWD");
+            Type(pwd, "txtOldPWD", "654321");
+            Type(pwd, "txtNewPWD", "123456");
+            Type(pwd, "txtRePWD", "123456");
+            Click(pwd, "btnYes");
+            Thread.Sleep(1000);
+        }
+
+        static void language()
+        {
+            Login("admin", "123456");
+            Form main = Main_();
+            Menu(main, "itemLanguage");
+            Form lang = Wait("Language");
+            Ui(lang, () => ((RadioButton)lang.Controls.Find("rdoEN", true)[0]).Checked = true);
+            Click(lang, "btnYes");
+            Thread.Sleep(1000);
+            Out("system menu " + Ui(main, () => Item(main.MainMenuStrip.Items, "menuSystem").Text));
+        }
+
+        static void restart()
+        {
+            Form login = Wait("Login");
+            Out("login " + Ui(login, () => login.Text));
+            Login("admin", "123456");
+            ShowMain(Main_());
+        }
+
+        static void about_exit()
+        {
+            Login("admin", "123456");
+            Form main = Main_();
+            Menu(main, "itemAbout");
+            Form about = Wait("About");
+            Out("about " + Ui(about, () => about.Controls.Find("lblProductInfo", true)[0].Text));
+            Click(about, "btnOK");
+            Menu(main, "itemExit");
+            Box("Dialog", DialogResult.No);
+            Out("after No " + Ui(main, () => main.Visible));
+            Menu(main, "itemExit");
+            Box("Dialog", DialogResult.Yes);
+            Ends();
+        }
+
+        static void close_box()
+        {
+            Login("admin", "123456");
+            Form main = Main_();
+            SendSysCommand(main, 0xF060);
+            Box("Dialog", DialogResult.Yes);
+            Ends();
+        }
+
+        static void tray()
+        {
+            Login("admin", "123456");
+            Form main = Main_();
+            Out("tray icon " + Ui(main, () => Field<NotifyIcon>(main, "notifyIcon").Visible));
+            SendSysCommand(main, 0xF020);
+            Thread.Sleep(500);
+            Out("minimized visible " + Ui(main, () => main.Visible));
+            Post(main, () => main.GetType().GetMethod("notifyIcon_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+            Thread.Sleep(500);
+            Out("restored visible " + Ui(main, () => main.Visible));
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void update()
+        {
+            Box("Form_Select", DialogResult.OK);
+            Ends();
         }
     }
 }

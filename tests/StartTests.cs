@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using TORNEVIO.Common;
 using Xunit;
 
@@ -30,6 +33,95 @@ namespace Tests
                 "main hidden True",
                 "menus 编辑管理,窗口(&W),系统(&S)", "user editor",
             }, lines);
+        }
+
+        [Fact]
+        public void ChangePasswordChecksInputAndTheNewPasswordReplacesTheOld()
+        {
+            var lines = ClientRun.Start("password");
+            Assert.Equal(new[]
+            {
+                "box 原密码不能为空。", "box 两次输入的密码不一致。", "dialog closed True",
+                "box 用户名或密码错误。", "menus 审核管理,发送管理,日志查询,窗口(&W),系统(&S)", "user auditor",
+            }, lines);
+        }
+
+        [Fact]
+        public void LanguageSwitchRelabelsMainAndSurvivesRestart()
+        {
+            string config = File.ReadAllText(ClientRun.File_("driver.exe.config"));
+            try
+            {
+                Assert.Equal(new[] { "system menu &System" }, ClientRun.Start("language"));
+                Assert.Equal(new[] { "login Login", "menus MenuEdit,MenuAudit,MenuSend,MenuLog,MenuConfig,&Windows,&System", "user admin" },
+                    ClientRun.Start("restart"));
+            }
+            finally
+            {
+                File.WriteAllText(ClientRun.File_("driver.exe.config"), config);
+            }
+        }
+
+        [Fact]
+        public void AboutShowsProductAndExitAsksThenEnds()
+        {
+            var lines = ClientRun.Start("about_exit");
+            Assert.Equal(new[] { "about TORNEVIO : 1.0.0.0", "box 确定要退出系统吗？", "after No True", "box 确定要退出系统吗？" }, lines);
+            Assert.Equal(new[] { "box 确定要退出系统吗？" }, ClientRun.Start("close_box"));
+        }
+
+        [Fact]
+        public void MinimizeHidesToTrayAndIconClickRestores()
+        {
+            Assert.Equal(new[] { "tray icon True", "minimized visible False", "restored visible True" }, ClientRun.Start("tray"));
+        }
+
+        [Fact]
+        public void NewerClientOnServerStartsUpdaterAndExits()
+        {
+            File.WriteAllText(Path.Combine(Services.Download, "ControlVersion.xml"), UpdaterSite.Control("1.0.1.0",
+                "<File LocalFileName=\"client.exe\" URLOffFile=\"client.exe\" Opreate=\"1\">1.0.1.0</File>").Replace("Opreate=\"2\"", "Opreate=\"1\""));
+            File.WriteAllText(ClientRun.File_("ControlVersion.xml"), UpdaterSite.Control("1.0.0.0",
+                "<File LocalFileName=\"client.exe\">1.0.0.0</File>"));
+            try
+            {
+                var lines = ClientRun.Start("update");
+                Assert.StartsWith("box 有更新软件包，版本：1.0.1.0", lines[0]);
+                Assert.Contains("ended", lines);
+                Assert.True(Updaters().Length > 0, "AutoUpdate.exe was not started");
+            }
+            finally
+            {
+                foreach (int pid in Updaters()) Process.GetProcessById(pid).Kill();
+                File.Delete(ClientRun.File_("ControlVersion.xml"));
+                File.Delete(Path.Combine(Services.Download, "ControlVersion.xml"));
+            }
+        }
+
+        static int[] Updaters()
+        {
+            var found = new System.Collections.Generic.List<int>();
+            foreach (string d in Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                if (!int.TryParse(Path.GetFileName(d), out pid)) continue;
+                try
+                {
+                    if (File.ReadAllText(d + "/cmdline").Contains("AutoUpdate.exe") && File.ReadAllText(d + "/environ").Length >= 0
+                        && new DirectoryInfo(d + "/cwd").FullName != null && ReadLink(d + "/cwd") == ClientRun.File_("").TrimEnd('/'))
+                        found.Add(pid);
+                }
+                catch (Exception) { }
+            }
+            return found.ToArray();
+        }
+
+        static string ReadLink(string path)
+        {
+            var p = Process.Start(new ProcessStartInfo("readlink", path) { UseShellExecute = false, RedirectStandardOutput = true });
+            string s = p.StandardOutput.ReadToEnd().Trim();
+            p.WaitForExit();
+            return s;
         }
 
         [Fact]

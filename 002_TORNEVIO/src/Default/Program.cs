@@ -34,7 +34,14 @@ namespace TORNEVIO.Default
             // 首次登录走主窗体自己的登录流程（登录窗体、冻结检查、菜单），与"重新登录"相同；
             // 取消时登录窗体自己结束程序
             main.Load += delegate { main.WinObject.CallLogout(); };
-            Application.Run(main);
+            try
+            {
+                Application.Run(main);
+            }
+            catch (ObjectDisposedException)
+            {
+                // 升级检查在登录时启动了升级程序并退出本程序
+            }
         }
     }
 }
