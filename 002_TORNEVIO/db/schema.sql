@@ -187,3 +187,19 @@ CREATE TABLE M_AutoFitRule (
     rule_stay2 int,
     rule_mark varchar(500)
 );
+
+-- Auditors of a screen section (SectionConfig; its editors are R_SectionFieldUser ranges).
+CREATE TABLE R_SectionAuditUser (
+    ScreenID int NOT NULL,
+    SectionID int NOT NULL,
+    UserID varchar(50) NOT NULL,
+    PRIMARY KEY (ScreenID, SectionID, UserID)
+);
+
+-- Users of a screen (TerminalConfig): UserType 0 send user, 1 operate user.
+CREATE TABLE R_ScreenUser (
+    ScreenID int NOT NULL,
+    UserType int NOT NULL,
+    UserID varchar(50) NOT NULL,
+    PRIMARY KEY (ScreenID, UserType, UserID)
+);

@@ -779,11 +779,11 @@ namespace TORNEVIO.Bll
         {
             if (dgvScreenList.SelectedRows.Count <= 0) { return; }
 
-            if ((sender as ToolStripButton).Equals(btnSetEdit))
+            if (dgvScreenList.Columns[e.ColumnIndex].Equals(colSubmitUser))
             {
                 SetUser("EditConfig", "ProgramConfig", 0);
             }
-            else if ((sender as ToolStripButton).Equals(btnSetAudit))
+            else if (dgvScreenList.Columns[e.ColumnIndex].Equals(colAuditUser))
             {
                 SetUser("AuditConfig", "AuditConfig", 1);
             }
