@@ -1,0 +1,60 @@
+// Part of the server stand-in: BllService.asmx, the auto-fit text rule (AutoConfig). Results: the
+// number of rule rows, -1 for a wrong header, user or password or a user without the AutoConfig
+// menu, null on error.
+using System;
+using COM.Library;
+using TORNEVIO.BllService;
+
+namespace StubServer
+{
+    public partial class BllService
+    {
+        /// <summary>The header and password are right and a role of the user holds the AutoConfig menu.</summary>
+        bool AutoConfigRight(string user, string password)
+        {
+            return HeaderOk && Db.Select("select 1 from S_User A, R_UserRole B, R_RoleMenu C where A.UserID=@p0 and A.UserPWD=@p1 " +
+                "and A.UserID=B.UserID and B.RoleID=C.RoleID and C.MenuID='AutoConfig'",
+                user, TranHelper.SymmetricEncrypt(password ?? "")).Rows.Count > 0;
+        }
+
+        public int? AutoConfigGetAutoFitRule(string user, string password, ref M_AutoFitRule.M_AutoFitRuleDataTable dtView)
+        {
+            try
+            {
+                if (!AutoConfigRight(user, password)) return -1;
+                dtView = new M_AutoFitRule.M_AutoFitRuleDataTable();
+                Db.Fill(dtView, "select * from M_AutoFitRule");
+                dtView.AcceptChanges();
+                return dtView.Count;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                return null;
+            }
+        }
+
+        /// <summary>The table sent back replaces the stored rule rows.</summary>
+        public int? AutoConfigSetAutoFitRule(string user, string password, ref M_AutoFitRule.M_AutoFitRuleDataTable dtView)
+        {
+            try
+            {
+                if (!AutoConfigRight(user, password)) return -1;
+                Db.Execute("delete from M_AutoFitRule");
+                foreach (M_AutoFitRule.M_AutoFitRuleRow row in dtView.Rows)
+                {
+                    Db.Execute("insert into M_AutoFitRule (rule_font, rule_height, rule_color, rule_fontbold, rule_fontitalic, rule_fontunderline, " +
+                        "rule_style1, rule_speed1, rule_stay1, rule_style2, rule_speed2, rule_stay2, rule_mark) " +
+                        "values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)", row.ItemArray);
+                }
+                dtView.AcceptChanges();
+                return dtView.Count;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                return null;
+            }
+        }
+    }
+}
