@@ -68,11 +68,11 @@ INSERT INTO R_RoleMenu (RoleID, MenuID) VALUES
 INSERT INTO R_Edit_Audit_AssociateUser (EditUserID, AuditUserID) VALUES ('editor', 'auditor');
 
 -- Screens: 1 on WLAN, 2 and 3 on GPRS.
-INSERT INTO M_Screen (ScreenID, ScreenName, Name, Width, Height, ScreenType, DeviceType, SectCount, GroupCode,
+INSERT INTO M_Screen (ScreenID, ScreenName, Width, Height, ScreenType, DeviceType, SectCount, GroupCode,
                       CONNECT, IPAddress, Port, GPRS_CODE, GPRS_PHONE, GPRS_STATE, DevAddress, CurLength, AllLength) VALUES
-    (1, '大厅屏', '大厅屏', 192, 96, 2, 0, 4, '001001', 1, '192.168.1.101', '5005', '', NULL, 1, '一分部大厅', NULL, NULL),
-    (2, '门口屏', '门口屏', 128, 32, 1, 1, 2, '001001001', 0, NULL, NULL, 'G0001', '13800000001', 1, '一分部门口', NULL, NULL),
-    (3, '总部屏', '总部屏', 256, 64, 2, 2, 3, '001', 0, NULL, NULL, 'G0002', '13800000002', 0, '总部楼顶', NULL, NULL);
+    (1, '大厅屏', 192, 96, 2, 0, 4, '001001', 1, '192.168.1.101', '5005', '', NULL, 1, '一分部大厅', NULL, NULL),
+    (2, '门口屏', 128, 32, 1, 1, 2, '001001001', 0, NULL, NULL, 'G0001', '13800000001', 1, '一分部门口', NULL, NULL),
+    (3, '总部屏', 256, 64, 2, 2, 3, '001', 0, NULL, NULL, 'G0002', '13800000002', 0, '总部楼顶', NULL, NULL);
 ALTER TABLE M_Screen ALTER COLUMN ScreenID RESTART WITH 4;
 
 INSERT INTO R_SectionFieldUser (ScreenID, SectionID_Start, SectionID_End, UserID) VALUES

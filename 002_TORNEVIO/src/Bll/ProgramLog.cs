@@ -580,10 +580,10 @@ namespace TORNEVIO.Bll
             switch (State)
             {
                 case (int)StateCode1.failure:
-                    where += " and A.fFlag = 1";
+                    where += " and A.fFlag = 0";
                     break;
                 case (int)StateCode1.success:
-                    where += " and A.fFlag = 0";
+                    where += " and A.fFlag = 1";
                     break;
                 case (int)StateCode1.all:
                     break;
