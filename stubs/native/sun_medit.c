@@ -1,2 +1,3 @@
 /* Stand-in for sun_medit.dll (the program editor); see editor.h. */
+#define EDITOR_HANDLE 0x10001
 #include "editor.h"

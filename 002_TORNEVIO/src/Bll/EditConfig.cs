@@ -880,7 +880,7 @@ namespace TORNEVIO.Bll {
 			FormatRunObject(ref backgroundWorker, true, true); 
 			base.Tag = sender; 
 			this.btnClear.Tag = dtSend; 
-			backgroundWorker.RunWorkerAsync(sender); 
+			backgroundWorker.RunWorkerAsync(this.btnClear); 
 		} 
 		/// <summary> 
 		/// 执行清除操作。 

@@ -1834,7 +1834,7 @@ namespace TORNEVIO.Bll
             Nullprogramfile();//调用节目EXE初始化回到的新建节目状态
 
             // The node is removed from the tree after its icon is reset.
-            this.trvType.Nodes.Remove(trvType.SelectedNode);//树结点删除
+            this.trvType.SelectedNode.Remove();//树结点删除
         }
 
         /// <summary>

@@ -2519,7 +2519,7 @@ namespace TORNEVIO.Bll
             btnDelProgram.Tag = null;
             Nullprogramfile();
 
-            trvType.Nodes.Remove(trvType.SelectedNode);
+            trvType.SelectedNode.Remove();
         }
 
         private void MenuItemIsChecked_Click(object sender, EventArgs e)
