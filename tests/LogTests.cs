@@ -27,10 +27,6 @@ namespace Tests
 
         static LogTests()
         {
-            // xunit runs a shadow copy of client.exe: its native stand-ins go beside it.
-            string dir = Path.GetDirectoryName(typeof(TORNEVIO.Bll.CMDLog).Assembly.Location);
-            foreach (string so in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "libsun_*.so"))
-                if (!File.Exists(Path.Combine(dir, Path.GetFileName(so)))) File.Copy(so, Path.Combine(dir, Path.GetFileName(so)));
             Gui.Do(() =>
             {
                 var timer = new Timer { Interval = 50 };
@@ -175,9 +171,9 @@ namespace Tests
         }
 
         [Fact]
-        public void AutoConfigWithoutTheRightWarnsAndLogsOut()
+        public void AutoConfigRefusedWarnsAndLogsOut()
         {
-            Services.LoginAs("editor");
+            Services.LoginAs("admin", "wrong");
             var win = new WinHelper();
             bool logout = false;
             win.Logout += () => logout = true;
@@ -228,7 +224,7 @@ namespace Tests
             // A program name leaves out the commands.
             DataRow[] rows = Filter(Cmd, f => () => C<TextBox>(f, "tx_ad").Text = "新闻");
             Assert.Equal(18, rows.Length);
-            Assert.All(rows, r => Assert.Equal("早间新闻", r["ProgramName"]));
+            Assert.All(rows, r => Assert.Equal("晚间新闻", r["ProgramName"]));
             rows = Filter(Cmd, f => () => C<TextBox>(f, "tx_drive").Text = "门口");
             Assert.Equal(19, rows.Length);
             Assert.All(rows, r => Assert.Equal("门口屏", r["ScreenName"]));
@@ -268,7 +264,7 @@ namespace Tests
                 Assert.Equal(new[] { "屏名称", "节目位置", "事件", "命令", "开始时间", "结束时间", "节目名称", "审核用户", "GPRS编号", "IP地址", "发送大小", "更新时间", "所属分组" }, sheet[0]);
                 Assert.Equal(58, sheet.Count);
                 Assert.Equal(new[] { "门口屏", "2", "发送节目", "" }, sheet[1].Take(4));
-                Assert.Equal(new[] { "促销广告", "auditor", "G0001", "", "1025" }, sheet[1].Skip(6).Take(5));
+                Assert.Equal(new[] { "节日广告", "auditor", "G0001", "", "1025" }, sheet[1].Skip(6).Take(5));
                 Assert.Equal("一分部一组", sheet[1][12]);
                 // Rows in the order of the log across the pages (the 50th and 51st sends).
                 Assert.Equal(new[] { "总部屏", "大厅屏" }, new[] { sheet[50][0], sheet[51][0] });
@@ -336,7 +332,7 @@ namespace Tests
             Assert.All(rows, r => Assert.Equal(2, r["fSectionID"]));
             rows = Filter(Prog, f => () => C<TextBox>(f, "txtProgramName").Text = "广告");
             Assert.Equal(21, rows.Length);
-            Assert.All(rows, r => Assert.Equal("促销广告", r["ProgramName"]));
+            Assert.All(rows, r => Assert.Equal("节日广告", r["ProgramName"]));
 
             // State reads fFlag as CMDLog does: 0 failed, 1 sent.
             DataRow[] failed = Filter(Prog, f => () => C<ComboBox>(f, "cmbState").SelectedValue = (int)TORNEVIO.Dal.StateCode1.failure);
@@ -368,10 +364,10 @@ namespace Tests
             try
             {
                 DataRow[] rows = Search(f);
-                Assert.Equal(new[] { "192.168.1.101", "G0001", "G0002" }, Codes(rows));
+                Assert.Equal(new[] { "192.168.1.101", "192.168.1.102", "G0001", "G0002" }, Codes(rows));
                 Assert.True(rows[0].IsNull("GPRS_NowTime") && rows[0].IsNull("GPRS_LastTime"));
-                Assert.InRange((DateTime)rows[1]["GPRS_NowTime"], DateTime.Now.AddHours(-3), DateTime.Now);
-                Assert.Equal(new object[] { 1, 1, 0 }, rows.Select(r => r["GPRS_STATE"]));
+                Assert.InRange((DateTime)rows[2]["GPRS_NowTime"], DateTime.Now.AddHours(-3), DateTime.Now);
+                Assert.Equal(new object[] { 1, 1, 1, 0 }, rows.Select(r => r["GPRS_STATE"]));
             }
             finally { Gui.Do(() => f.Close()); }
         }
@@ -384,8 +380,8 @@ namespace Tests
             Assert.Equal(new[] { "G0002" }, Codes(Filter(Dev, f => () => C<TextBox>(f, "tB_DeviceCode").Text = "G0002")));
             Assert.Equal(new[] { "192.168.1.101" }, Codes(Filter(Dev, f => () => C<TextBox>(f, "tB_DeviceCode").Text = "192.168.1.101")));
             Assert.Equal(new[] { "G0002" }, Codes(Filter(Dev, f => () => C<ComboBox>(f, "cB_State").SelectedIndex = 1)));
-            Assert.Equal(new[] { "192.168.1.101", "G0001" }, Codes(Filter(Dev, f => () => C<ComboBox>(f, "cB_State").SelectedIndex = 2)));
-            Assert.Equal(new[] { "192.168.1.101", "G0001" }, Codes(Filter(Dev, f => () => C<TextBox>(f, "tB_Address").Text = "一分部")));
+            Assert.Equal(new[] { "192.168.1.101", "192.168.1.102", "G0001" }, Codes(Filter(Dev, f => () => C<ComboBox>(f, "cB_State").SelectedIndex = 2)));
+            Assert.Equal(new[] { "192.168.1.101", "192.168.1.102", "G0001" }, Codes(Filter(Dev, f => () => C<TextBox>(f, "tB_Address").Text = "一分部")));
             // Date bounds (from: two days ago by default) keep only screens with a session.
             Assert.Equal(new[] { "G0001" }, Codes(Filter(Dev, f => () => C<CheckBox>(f, "cB_LastOnlineDT_Q").Checked = true)));
             Assert.Equal(new[] { "G0001" }, Codes(Filter(Dev, f => () => C<CheckBox>(f, "cB_LastLeaveDT_Q").Checked = true)));
@@ -395,7 +391,7 @@ namespace Tests
                 C<DateTimePicker>(f, "Dtp_LastOnlineDT_Z").Value = DateTime.Now.AddDays(-2);
             })));
             Assert.Equal(new[] { "G0001", "G0002" }, Codes(Filter(Dev, f => () => C<CheckBox>(f, "cB_LastLeaveDT_Z").Checked = true)));
-            Assert.Equal(new[] { "192.168.1.101", "G0001" }, Codes(Filter(Dev, f => () => { }, "auditor")));
+            Assert.Equal(new[] { "192.168.1.101", "192.168.1.102", "G0001" }, Codes(Filter(Dev, f => () => { }, "auditor")));
         }
 
         [Fact]
@@ -411,9 +407,9 @@ namespace Tests
                 Assert.Equal("导出Excel完成!", Gui.Boxes.Skip(boxes).Single());
                 Assert.Equal(new[] { "设备名称", "设备编码", "状态", "最近离线时间", "最近上线时间", "安装位置" }, sheet[0]);
                 Assert.Equal(new[] { "大厅屏", "192.168.1.101", "在线", "", "", "一分部大厅" }, sheet[1]);
-                Assert.Equal(new[] { "门口屏", "在线" }, new[] { sheet[2][0], sheet[2][2] });
-                Assert.Equal(new[] { "总部屏", "G0002", "脱机" }, sheet[3].Take(3));
-                Assert.Equal(4, sheet.Count);
+                Assert.Equal(new[] { "门口屏", "在线" }, new[] { sheet[3][0], sheet[3][2] });
+                Assert.Equal(new[] { "总部屏", "G0002", "脱机" }, sheet[4].Take(3));
+                Assert.Equal(5, sheet.Count);
 
                 Assert.Empty(Search(f, () => C<TextBox>(f, "tB_Name").Text = "无此屏"));
                 Assert.Null(Export(f));

@@ -53,7 +53,7 @@ namespace Tests
             try
             {
                 Assert.Equal(new[] { "system menu &System" }, ClientRun.Start("language"));
-                Assert.Equal(new[] { "login Login", "menus MenuEdit,MenuAudit,MenuSend,MenuLog,MenuConfig,&Windows,&System", "user admin" },
+                Assert.Equal(new[] { "login Login", "menus Edit,Audit,Send,Logs,Settings,&Windows,&System", "user admin" },
                     ClientRun.Start("restart"));
             }
             finally

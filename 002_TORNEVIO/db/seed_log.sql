@@ -5,9 +5,9 @@ SET client_encoding = 'UTF8';
 -- Sent programs, one per screen's size: 701 still running, 702 ended yesterday, 703 running.
 INSERT INTO M_Program (ProgramID, ProgramName, Width, Height, ScreenType, DeviceType, RegionTime, UpdateTime,
                        Flag, TypeA, PalyType, StartTime, EndTime, DataPackage) VALUES
-    (701, '早间新闻', 192, 96, 2, 0, localtimestamp - interval '10 days', localtimestamp - interval '3 days',
+    (701, '晚间新闻', 192, 96, 2, 0, localtimestamp - interval '10 days', localtimestamp - interval '3 days',
      1, 0, 0, localtimestamp - interval '10 days', localtimestamp + interval '30 days', '\x0102030405'),
-    (702, '促销广告', 128, 32, 1, 1, localtimestamp - interval '10 days', localtimestamp - interval '3 days',
+    (702, '节日广告', 128, 32, 1, 1, localtimestamp - interval '10 days', localtimestamp - interval '3 days',
      1, 0, 0, localtimestamp - interval '10 days', localtimestamp - interval '1 day', '\x0607'),
     (703, '通知公告', 256, 64, 2, 2, localtimestamp - interval '10 days', localtimestamp - interval '3 days',
      1, 2, 0, localtimestamp - interval '10 days', localtimestamp + interval '10 days', NULL);

@@ -3,9 +3,9 @@
 SET client_encoding = 'UTF8';
 
 -- A long screen of the same size as 大厅屏; the editor may edit its sections 1 to 64.
-INSERT INTO M_Screen (ScreenName, Name, Width, Height, ScreenType, DeviceType, SectCount, GroupCode,
+INSERT INTO M_Screen (ScreenName, Width, Height, ScreenType, DeviceType, SectCount, GroupCode,
                       CONNECT, IPAddress, Port, GPRS_CODE, GPRS_PHONE, GPRS_STATE, DevAddress) VALUES
-    ('站台屏', '站台屏', 192, 96, 2, 0, 64, '001001', 1, '192.168.1.102', '5005', '', NULL, 1, '一分部站台');
+    ('站台屏', 192, 96, 2, 0, 64, '001001', 1, '192.168.1.102', '5005', '', NULL, 1, '一分部站台');
 INSERT INTO R_SectionFieldUser (ScreenID, SectionID_Start, SectionID_End, UserID)
     SELECT ScreenID, 1, 64, 'editor' FROM M_Screen WHERE ScreenName = '站台屏';
 

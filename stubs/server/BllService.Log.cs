@@ -1,6 +1,7 @@
-// Part of the server stand-in: BllService.asmx, the auto-fit text rule (AutoConfig). Results: the
-// number of rule rows, -1 for a wrong header, user or password or a user without the AutoConfig
-// menu, null on error.
+// Part of the server stand-in: BllService.asmx, saving the auto-fit text rule (AutoConfig; the editing
+// modules read it through AutoConfigGetAutoFitRule in BllService.Program.cs). Results: the number of
+// rule rows, -1 for a wrong header, user or password or a user without the AutoConfig menu, null on
+// error.
 using System;
 using COM.Library;
 using TORNEVIO.BllService;
@@ -15,23 +16,6 @@ namespace StubServer
             return HeaderOk && Db.Select("select 1 from S_User A, R_UserRole B, R_RoleMenu C where A.UserID=@p0 and A.UserPWD=@p1 " +
                 "and A.UserID=B.UserID and B.RoleID=C.RoleID and C.MenuID='AutoConfig'",
                 user, TranHelper.SymmetricEncrypt(password ?? "")).Rows.Count > 0;
-        }
-
-        public int? AutoConfigGetAutoFitRule(string user, string password, ref M_AutoFitRule.M_AutoFitRuleDataTable dtView)
-        {
-            try
-            {
-                if (!AutoConfigRight(user, password)) return -1;
-                dtView = new M_AutoFitRule.M_AutoFitRuleDataTable();
-                Db.Fill(dtView, "select * from M_AutoFitRule");
-                dtView.AcceptChanges();
-                return dtView.Count;
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-                return null;
-            }
         }
 
         /// <summary>The table sent back replaces the stored rule rows.</summary>
