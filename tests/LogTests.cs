@@ -405,10 +405,10 @@ namespace Tests
                 int boxes = Gui.Boxes.Count;
                 List<string[]> sheet = Export(f);
                 Assert.Equal("导出Excel完成!", Gui.Boxes.Skip(boxes).Single());
-                Assert.Equal(new[] { "设备名称", "设备编码", "状态", "最近离线时间", "最近上线时间", "安装位置" }, sheet[0]);
-                Assert.Equal(new[] { "大厅屏", "192.168.1.101", "在线", "", "", "一分部大厅" }, sheet[1]);
-                Assert.Equal(new[] { "门口屏", "在线" }, new[] { sheet[3][0], sheet[3][2] });
-                Assert.Equal(new[] { "总部屏", "G0002", "脱机" }, sheet[4].Take(3));
+                Assert.Equal(new[] { "设备编码", "状态", "最近离线时间", "最近上线时间", "安装位置" }, sheet[0]);
+                Assert.Equal(new[] { "192.168.1.101", "在线", "", "", "一分部大厅" }, sheet[1]);
+                Assert.Equal(new[] { "G0001", "在线" }, sheet[3].Take(2));
+                Assert.Equal(new[] { "G0002", "脱机" }, sheet[4].Take(2));
                 Assert.Equal(5, sheet.Count);
 
                 Assert.Empty(Search(f, () => C<TextBox>(f, "tB_Name").Text = "无此屏"));

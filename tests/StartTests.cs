@@ -1,6 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using COM.Library;
 using TORNEVIO.Common;
 using Xunit;
 
@@ -135,6 +139,91 @@ namespace Tests
             Services.LoginAs("grpfrozen");
             Assert.False(Gui.Do(() => info.CheckUserIsFreeze()));
             Assert.True(Gui.Do(() => info.CheckGroupPowerIsFreeze()));
+        }
+
+        #region The T-SQL the client sends, through its SendService proxy
+
+        static DataTable Sql(string sql)
+        {
+            string error = "";
+            DataSet ds = new TORNEVIO.SendService.SendService().ExceSQL(sql, ref error);
+            Assert.True(ds != null, error);
+            return ds.Tables[0];
+        }
+
+        [Fact]
+        public void StringConcatConvertCastAndCaseRunAsTSql()
+        {
+            DataTable t = Sql("select G.* from (select A.ScreenName+'#'+CONVERT(varchar(100), B.GPRS_StartTime, 25) as Session, " +
+                "CAST(A.Width AS varchar(20))+'x'+CAST(A.Height AS varchar(20)) as Size, CASE A.CONNECT when 1 then A.IPAddress else A.GPRS_CODE END as DeviceCode " +
+                "from M_Screen A, T_GPRS B where A.GPRS_CODE=B.GPRS_ID and UPPER(A.ScreenName)=UPPER('门口屏')) G order by G.DeviceCode");
+            Assert.Equal(new[] { "Session", "Size", "DeviceCode" }, t.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Matches(@"^门口屏#\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}$", (string)t.Rows[0]["Session"]);
+            Assert.Equal("128x32", t.Rows[0]["Size"]);
+            Assert.Equal("G0001", t.Rows[0]["DeviceCode"]);
+            Assert.Single(Sql("select * from T_GPRS where GPRS_StartTime < convert(datetime,'" + DateTime.Now.AddYears(1).ToString("yyyy-MM-dd HH:mm:ss") + "') and GPRS_ID='G0001'").Rows.Cast<DataRow>().Take(1));
+        }
+
+        [Fact]
+        public void UnionLiteralsAndCountsComeBackAsTheIntsTheClientUnboxes()
+        {
+            DataTable t = Sql("(select ScreenID, ScreenName, '' AS GroupID from M_Screen where ScreenID=1) UNION ALL " +
+                "(select ScreenID, ScreenName, 5 AS GroupID from M_Screen where ScreenID=2) order by ScreenID");
+            Assert.Equal(new[] { 0, 5 }, t.Rows.Cast<DataRow>().Select(r => (int)r["GroupID"]));
+            Assert.IsType<int>(Sql("select count(*) from (select 0 as IsCheck,* from M_Screen) MyPageTable").Rows[0][0]);
+            Assert.Equal(1, (int)Sql("select * from M_GroupCode where GroupCode='001'").Rows[0]["levels"]);
+        }
+
+        [Fact]
+        public void InsertWithoutIntoBatchesPagesAndErrorsFollowTheCallers()
+        {
+            var client = new TORNEVIO.SendService.SendService();
+            string error = "";
+            int? id = client.ExceSQLInsert("insert M_ProgramGroup(Title) Values('SQL测试')", ref error);
+            Assert.True(id > 0, error);
+            Assert.Equal("SQL测试", Sql("select Title from M_ProgramGroup where ID=" + id).Rows[0][0]);
+
+            byte[] result = client.ExceSQLExBin(ConfigHelper.CovertStringToBytes(
+                "update M_ProgramGroup set Title='SQL批' where ID=" + id + ";delete from M_ProgramGroup where ID=" + id + " and Title='SQL批'"), ref error);
+            Assert.True(result != null, error);
+            Assert.Empty(Sql("select * from M_ProgramGroup where ID=" + id).Rows);
+
+            DataSet page = client.ExceSQLPage("select ScreenID from M_Screen order by ScreenID", 1, 2, ref error);
+            Assert.Equal(new[] { 2, 3 }, page.Tables[0].Rows.Cast<DataRow>().Select(r => (int)r[0]));
+
+            Assert.Null(client.ExceSQL("select * from NoSuchTable", ref error));
+            Assert.Contains("nosuchtable", error.ToLower());
+            Assert.Null(ConfigHelper.CovertBytesToDateSet(client.ExceSQLBin("select from", ref error)));
+        }
+
+        #endregion
+
+        [Fact]
+        public void GroupTreeFollowsTheGroupCodesUnderTheUsersGroup()
+        {
+            Services.LoginAs("admin");
+            Func<bool, TreeNode> tree = admin => Gui.Do(() =>
+            {
+                var tv = new TreeView();
+                LoginUserInfo.getInstance().InitCurrGroupPower(tv, admin);
+                return tv.Nodes[0];
+            });
+            Func<TreeNode, string, TreeNode> child = (n, code) => n.Nodes.Cast<TreeNode>().SingleOrDefault(c => ((GroupPower)c.Tag).GroupCode == code);
+            TreeNode root = tree(false);
+            Assert.Equal("001", ((GroupPower)root.Tag).GroupCode);
+            Assert.NotNull(child(child(root, "001001"), "001001001"));
+            Assert.Null(child(root, "001002"));
+            Assert.EndsWith("(已冻结)", child(tree(true), "001002").ToolTipText);
+        }
+
+        [Fact]
+        public void LanguageFallsBackToTheDefaultText()
+        {
+            var lang = new LangHelper();
+            Assert.Equal("提示", lang.GetText("TIT_MESSAGE", "x", "CN", "Lang"));
+            Assert.Equal("Message", lang.GetText("TIT_MESSAGE", "x", "EN", "Lang"));
+            Assert.Equal("确认彻底删除该节目", lang.GetText("确认彻底删除该节目", "确认彻底删除该节目", "CN", "Lang"));
+            Assert.Equal("default", lang.GetText("TIT_MESSAGE", "default", "XX", "Lang"));
         }
     }
 }
