@@ -694,7 +694,7 @@ namespace TORNEVIO.Bll
                 Int32 iSectionID = Convert.ToInt32(dr["SectionID"].ToString());
                 Int32 iProgramID = Convert.ToInt32(dr["ProgramID"].ToString());
 
-                execSql.Append("UPDATE R_ScreenProgram SET AUDITSTATE=7 WHERE SCREENID=" + iScreenID.ToString()
+                execSql.Append("UPDATE R_ScreenProgram SET AUDITSTATE=1 WHERE SCREENID=" + iScreenID.ToString()
                     + " AND SECTIONID=" + iSectionID.ToString()
                     + " AND PROGRAMID=" + iProgramID.ToString() + ";");
 

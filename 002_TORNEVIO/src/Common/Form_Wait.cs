@@ -60,5 +60,20 @@ namespace TORNEVIO.Common
             Close();
         }
         #endregion
+
+        #region WndProc
+        /// <summary>
+        /// WM_CLOSE时结束模态：Mono丢弃发给非当前模态窗体的WM_CLOSE（完成回调中又打开了等待窗口时），
+        /// 否则本窗口一直显示
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0010 && Modal)
+            {
+                DialogResult = DialogResult.Cancel;
+            }
+            base.WndProc(ref m);
+        }
+        #endregion
     }
 }
