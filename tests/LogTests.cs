@@ -27,6 +27,11 @@ namespace Tests
 
         static LogTests()
         {
+            // The counts below are those of db/seed_log.sql: the sends and commands that other tests
+            // queued, and the log rows the stand-in's screens made of them, are taken out first.
+            string error = "";
+            Assert.NotNull(new TORNEVIO.SendService.SendService().ExceSQLEx("delete from T_Send;" +
+                "delete from T_SendLog where not (fProgramID between 701 and 703 or fCommand in ('CLOSE','OPEN','TIME'))", ref error));
             Gui.Do(() =>
             {
                 var timer = new Timer { Interval = 50 };

@@ -31,10 +31,6 @@ namespace Tests
         /// <summary>The module as Main opens it from its menu row.</summary>
         static Form Open(string fullSpace)
         {
-            // The native stand-ins beside client.exe, where the runner's shadow copy of it lives.
-            string dir = Path.GetDirectoryName(typeof(TORNEVIO.Bll.AuditConfig).Assembly.Location);
-            foreach (string lib in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "lib*.so"))
-                if (!File.Exists(Path.Combine(dir, Path.GetFileName(lib)))) File.Copy(lib, Path.Combine(dir, Path.GetFileName(lib)));
             return Gui.Do(() =>
             {
                 object obj = Assembly.Load("client").CreateInstance(fullSpace);

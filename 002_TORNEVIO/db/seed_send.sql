@@ -1,16 +1,16 @@
 -- Seed data of the audit and sending modules (load after seed.sql): a group of its own, 调度中心
--- (001009), with its auditor "sender" and editor "writer" (password 123456), four screens on GPRS
+-- (002, a tree of its own), with its auditor "sender" and editor "writer" (password 123456), four screens on GPRS
 -- and programs waiting for audit and for sending on them. GPRS_STATE 1 marks a screen online, 0
 -- offline, 2 unknown; T_GPRS holds a valid, an expired and an invalid (GPRS_VALID true) module,
 -- screen 64's module has never been online (no T_GPRS row). writer submits to auditor as well.
 SET client_encoding = 'UTF8';
 
 INSERT INTO M_GroupCode (GroupCode, GroupName, Levels, OrderValue, Flag, Remark) VALUES
-    ('001009', '调度中心', 2, 9, 1, '审核发送');
+    ('002', '调度中心', 1, 2, 1, '审核发送');
 
 INSERT INTO S_User (UserID, UserName, UserPWD, Flag, GroupCode, EditFlag) VALUES
-    ('sender', '调度员', 'oOXd/4o8p11YiHiTqpjS0w==', 1, '001009', 0),
-    ('writer', '录入员', 'oOXd/4o8p11YiHiTqpjS0w==', 1, '001009', 1);
+    ('sender', '调度员', 'oOXd/4o8p11YiHiTqpjS0w==', 1, '002', 0),
+    ('writer', '录入员', 'oOXd/4o8p11YiHiTqpjS0w==', 1, '002', 1);
 
 INSERT INTO R_UserRole (UserID, RoleID) VALUES
     ('sender', 'Auditor'),
@@ -20,12 +20,12 @@ INSERT INTO R_Edit_Audit_AssociateUser (EditUserID, AuditUserID) VALUES
     ('writer', 'sender'),
     ('writer', 'auditor');
 
-INSERT INTO M_Screen (ScreenID, ScreenName, Name, Width, Height, ScreenType, DeviceType, SectCount, GroupCode,
+INSERT INTO M_Screen (ScreenID, ScreenName, Width, Height, ScreenType, DeviceType, SectCount, GroupCode,
                       CONNECT, IPAddress, Port, GPRS_CODE, GPRS_PHONE, GPRS_STATE, DevAddress, CurLength, AllLength) VALUES
-    (61, '东站屏', '东站屏', 128, 32, 1, 1, 3, '001009', 0, NULL, NULL, 'G0101', '13900000101', 1, '东站广场', NULL, NULL),
-    (62, '西站屏', '西站屏', 128, 32, 1, 1, 2, '001009', 0, NULL, NULL, 'G0102', '13900000102', 1, '西站出口', NULL, NULL),
-    (63, '南站屏', '南站屏', 192, 64, 2, 1, 2, '001009', 0, NULL, NULL, 'G0103', '13900000103', 0, '南站候车厅', NULL, NULL),
-    (64, '北站屏', '北站屏', 128, 32, 1, 1, 1, '001009', 0, NULL, NULL, 'G0104', '13900000104', 2, '北站入口', NULL, NULL);
+    (61, '东站屏', 128, 32, 1, 1, 3, '002', 0, NULL, NULL, 'G0101', '13900000101', 1, '东站广场', NULL, NULL),
+    (62, '西站屏', 128, 32, 1, 1, 2, '002', 0, NULL, NULL, 'G0102', '13900000102', 1, '西站出口', NULL, NULL),
+    (63, '南站屏', 192, 64, 2, 1, 2, '002', 0, NULL, NULL, 'G0103', '13900000103', 0, '南站候车厅', NULL, NULL),
+    (64, '北站屏', 128, 32, 1, 1, 1, '002', 0, NULL, NULL, 'G0104', '13900000104', 2, '北站入口', NULL, NULL);
 SELECT setval(pg_get_serial_sequence('m_screen', 'screenid'), (SELECT max(ScreenID) FROM M_Screen));
 
 INSERT INTO T_GPRS (GPRS_ID, GPRS_StartTime, GPRS_LastTime, GPRS_NowTime, GPRS_EndTime, GPRS_VALID) VALUES
