@@ -3,6 +3,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -23,6 +24,7 @@ namespace Tests
         public readonly Dictionary<string, string> Served = new Dictionary<string, string>();
         public readonly ManualResetEvent Gate = new ManualResetEvent(true);
         public readonly ManualResetEvent DataRequested = new ManualResetEvent(false);
+        public readonly List<string> Gets = new List<string>();
         readonly HttpListener listener = new HttpListener();
         public readonly int Port;
 
@@ -55,7 +57,7 @@ namespace Tests
                 string text;
                 if (!Served.TryGetValue(name, out text)) { ctx.Response.StatusCode = 404; ctx.Response.Close(); continue; }
                 byte[] body = System.Text.Encoding.UTF8.GetBytes(text);
-                if (name != "ControlVersion.xml" && ctx.Request.HttpMethod == "GET") { DataRequested.Set(); Gate.WaitOne(); }
+                if (name != "ControlVersion.xml" && ctx.Request.HttpMethod == "GET") { lock (Gets) Gets.Add(name); DataRequested.Set(); Gate.WaitOne(); }
                 ctx.Response.ContentLength64 = body.Length;
                 try
                 {
@@ -243,6 +245,60 @@ namespace Tests
                 File.Delete(site.Path_("ControlVersion.xml"));
                 string[] boxes = UpdaterDomain.RunIn(site);
                 Assert.Equal(new[] { "升级失败。 \r\n无法获取本地版本文件。" }, boxes);
+            }
+        }
+
+        [Fact]
+        public void VersionsCompareNumberByNumber()
+        {
+            Assert.Equal(1, updater::AutoUpdate.Common.AutoUpdate.ComVersion("1.0.10", "1.0.9"));
+            Assert.Equal(-1, updater::AutoUpdate.Common.AutoUpdate.ComVersion("1.0", "1.0.0.1"));
+            Assert.Equal(0, updater::AutoUpdate.Common.AutoUpdate.ComVersion("1.0.0.0", "1.0"));
+        }
+
+        [Fact]
+        public void OnlyChangedAndNewFilesAreFetchedAndOpreateDecidesWhatBecomesOfThem()
+        {
+            using (var site = NewSite())
+            {
+                File.WriteAllText(site.Path_("c.xml"), "<r><x>1</x></r>");
+                File.WriteAllText(site.Path_("d.xml"), "<r><x>1</x></r>");
+                File.WriteAllText(site.Path_("ControlVersion.xml"), UpdaterSite.Control("1.0.0.0", LocalA,
+                    "<File LocalFileName=\"c.xml\">1.0.0.0</File>", "<File LocalFileName=\"d.xml\">1.0.0.0</File>"));
+                site.Served["ControlVersion.xml"] = UpdaterSite.Control("1.0.1.0",
+                    "<File LocalFileName=\"a.txt\" URLOffFile=\"a.txt\" Opreate=\"1\">1.0.0.0</File>",
+                    "<File LocalFileName=\"c.xml\" URLOffFile=\"c.xml\" Opreate=\"21\">1.0.1.0</File>",
+                    "<File LocalFileName=\"d.xml\" URLOffFile=\"d.xml\" Opreate=\"22\">1.0.1.0</File>",
+                    "<File LocalFileName=\"e.txt\" URLOffFile=\"b.txt\">1.0.1.0</File>");
+                site.Served["c.xml"] = site.Served["d.xml"] = "<r><x>2</x><y>3</y></r>";
+
+                Assert.Equal(new[] { "升级成功。" }, UpdaterDomain.RunIn(site));
+                Assert.Equal(new[] { "b.txt", "c.xml", "d.xml" }, site.Gets.OrderBy(n => n));
+                Assert.Equal("old", File.ReadAllText(site.Path_("a.txt")));
+                Assert.Equal("<r><x>1</x></r>", File.ReadAllText(site.Path_("c.xml")));
+                Assert.Equal("<r><x>2</x><y>3</y></r>", File.ReadAllText(site.Path_("d.xml")));
+                Assert.Equal("new b", File.ReadAllText(site.Path_("e.txt")));
+                Assert.Empty(Directory.GetFiles(site.Dir, "*_1.0.1.0"));
+            }
+        }
+
+        [Fact]
+        public void UnknownOpreateOrAPathOutsideTheFolderFailsAndChangesNothing()
+        {
+            using (var site = NewSite())
+            {
+                site.Served["ControlVersion.xml"] = UpdaterSite.Control("1.0.1.0", "<File LocalFileName=\"a.txt\" URLOffFile=\"a.txt\">1.0.1.0</File>");
+                Assert.Equal(new[] { "升级失败。 \r\n软件更新失败(错误原因：升级程序无法支持文件的 0 的操作。)。请重新下载最新完整安装程序安装后使用。" },
+                    UpdaterDomain.RunIn(site));
+                Assert.Equal("old", File.ReadAllText(site.Path_("a.txt")));
+                Assert.Contains(">1.0.0.0</MainVersion>", File.ReadAllText(site.Path_("ControlVersion.xml")));
+            }
+            using (var site = NewSite())
+            {
+                site.Served["ControlVersion.xml"] = UpdaterSite.Control("1.0.1.0", "<File LocalFileName=\"../evil.txt\" URLOffFile=\"b.txt\">1.0.1.0</File>");
+                Assert.Equal(new[] { "升级失败。 \r\n升级文件路径不在程序目录内：../evil.txt" }, UpdaterDomain.RunIn(site));
+                Assert.Empty(site.Gets);
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(site.Dir), "evil.txt")));
             }
         }
     }

@@ -470,6 +470,8 @@ namespace AutoUpdate.Common
 
                 string sLocalName = cLocalFileNode.Attributes["LocalFileName"].Value;
                 XmlNode cRemoteFileNode = rFileVersionNode.SelectSingleNode("//File[@LocalFileName='" + sLocalName + "']");
+                //本地已有的文件不是新增文件
+                arrRestFileNodeList.Remove(cRemoteFileNode);
 
                 //检查有没有版本不同的文件
                 if (cRemoteFileNode != null &&
@@ -491,9 +493,6 @@ namespace AutoUpdate.Common
                         sLocalName,
                         cRemoteFileNode.Attributes["URLOffFile"].Value, 
                         cRemoteFileNode.InnerText));
-
-                    //剩余变动的文件
-                    arrRestFileNodeList.Remove(cRemoteFileNode);
 
                     //更新本地版本属性
                     cLocalFileNode.InnerText = cRemoteFileNode.InnerText;
