@@ -20,16 +20,9 @@ namespace Tests
         Form Open(string fullSpace, string user)
         {
             Services.LoginAs(user);
-            return Gui.Do(() =>
-            {
-                object obj = Assembly.Load("client").CreateInstance(fullSpace);
-                var win = new WinHelper();
-                win.Logout += () => logouts++;
-                obj.GetType().GetProperty("WinObject").SetValue(obj, win, null);
-                Form form = (Form)obj;
-                form.Show();
-                return form;
-            });
+            var win = new WinHelper();
+            win.Logout += () => logouts++;
+            return Gui.Open(fullSpace, win);
         }
 
         static void Click(Form f, string button)

@@ -64,14 +64,7 @@ namespace Tests
         /// <summary>A module as Main opens it from its menu row: created by name, WinObject set, shown.</summary>
         static Form Open(string fullSpace, WinHelper win = null)
         {
-            return Gui.Do(() =>
-            {
-                Form f = (Form)Assembly.Load("client").CreateInstance(fullSpace);
-                f.GetType().GetProperty("WinObject").SetValue(f, win ?? new WinHelper());
-                f.Name = fullSpace.Substring(fullSpace.LastIndexOf('.') + 1);
-                f.Show();
-                return f;
-            });
+            return Gui.Open(fullSpace, win);
         }
 
         static T C<T>(Form f, string name) { return Gui.Field<T>(f, name); }

@@ -72,13 +72,7 @@ namespace Tests
         /// <summary>As Main opens a menu row: CreateInstance, WinObject, Show.</summary>
         static Form Open(string name, Action<Form> test)
         {
-            Form form = Gui.Do(() =>
-            {
-                Form f = (Form)Assembly.Load("client").CreateInstance("TORNEVIO.Bll." + name);
-                f.GetType().GetProperty("WinObject").SetValue(f, new COM.Library.WinHelper(), null);
-                f.Show();
-                return f;
-            });
+            Form form = Gui.Open("TORNEVIO.Bll." + name);
             try { test(form); }
             finally { Gui.Do(() => form.Close()); }
             return form;

@@ -31,14 +31,7 @@ namespace Tests
         /// <summary>The module as Main opens it from its menu row.</summary>
         static Form Open(string fullSpace)
         {
-            return Gui.Do(() =>
-            {
-                object obj = Assembly.Load("client").CreateInstance(fullSpace);
-                obj.GetType().GetProperty("WinObject").SetValue(obj, new WinHelper(), null);
-                Form form = (Form)obj;
-                form.Show();
-                return form;
-            });
+            return Gui.Open(fullSpace);
         }
 
         static DataTable Sql(string sql)

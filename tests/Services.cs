@@ -153,6 +153,22 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A module as Main's MenuItem_Click opens its menu row: created by name from the client assembly,
+        /// WinObject set, named after its menu ID, shown.
+        /// </summary>
+        public static Form Open(string fullSpace, COM.Library.WinHelper win = null)
+        {
+            return Do(() =>
+            {
+                Form f = (Form)Assembly.Load("client").CreateInstance(fullSpace);
+                f.GetType().GetProperty("WinObject").SetValue(f, win ?? new COM.Library.WinHelper(), null);
+                f.Name = fullSpace.Substring(fullSpace.LastIndexOf('.') + 1);
+                f.Show();
+                return f;
+            });
+        }
+
         /// <summary>Calls a form's private handler, as its control's event would.</summary>
         public static object Call(object target, string method, params object[] args)
         {

@@ -18,7 +18,7 @@ namespace StubServer
             M_Group.F_GroupDataTable groups = dtGroupTree = new M_Group.F_GroupDataTable();
             M_Screen.M_ScreenInfoDataTable screens = dtScreenInfo = new M_Screen.M_ScreenInfoDataTable();
             R_SectionUser.R_SectionUserInfoDataTable users = dtSectionUserInfo = new R_SectionUser.R_SectionUserInfoDataTable();
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 string code = Admin.GroupCode(user);
                 Admin.Groups(code, groups);
@@ -32,14 +32,14 @@ namespace StubServer
         {
             M_Screen.M_ScreenInfoDataTable screens = dtScreenInfo = new M_Screen.M_ScreenInfoDataTable();
             R_SectionUser.R_SectionUserInfoDataTable users = dtSectionUserInfo = new R_SectionUser.R_SectionUserInfoDataTable();
-            return Admin.Run(HeaderOk, user, password, () => Screens(Admin.Code(groupID), screens, users), "SectionConfig");
+            return Run(user, password, () => Screens(Admin.Code(groupID), screens, users), "SectionConfig");
         }
 
         /// <summary>The editors and auditors of every section in the table replace those of its screen.</summary>
         public int? SectionConfigSetDataByGroup(string user, string password, int group, ref M_Screen.M_ScreenInfoDataTable dtScreenInfo, ref R_SectionUser.R_SectionUserInfoDataTable dtSectionUserInfo)
         {
             R_SectionUser.R_SectionUserInfoDataTable rows = dtSectionUserInfo;
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (var screen in rows.GroupBy(r => r.ScreenID))
                 {
@@ -69,7 +69,7 @@ namespace StubServer
         {
             M_Group.F_GroupDataTable groups = dtGroupTree = new M_Group.F_GroupDataTable();
             R_ScreenUser.R_ScreenUserInfoDataTable screens = dtScreenUser = new R_ScreenUser.R_ScreenUserInfoDataTable();
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 string code = Admin.GroupCode(user);
                 Admin.Groups(code, groups);
@@ -82,14 +82,14 @@ namespace StubServer
         public int? TerminalConfigGetScreenUser(string user, string password, int group, ref R_ScreenUser.R_ScreenUserInfoDataTable dtScreenUser)
         {
             R_ScreenUser.R_ScreenUserInfoDataTable screens = dtScreenUser = new R_ScreenUser.R_ScreenUserInfoDataTable();
-            return Admin.Run(HeaderOk, user, password, () => ScreenUsers(Admin.Code(group), screens), "TerminalConfig");
+            return Run(user, password, () => ScreenUsers(Admin.Code(group), screens), "TerminalConfig");
         }
 
         /// <summary>The send and operate users of every screen in the table replace its old ones.</summary>
         public int? TerminalConfigSetScreenUser(string user, string password, int group, ref R_ScreenUser.R_ScreenUserInfoDataTable dtScreenUser)
         {
             R_ScreenUser.R_ScreenUserInfoDataTable screens = dtScreenUser;
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (DataRow r in screens.Rows)
                 {
@@ -110,7 +110,7 @@ namespace StubServer
         public int? UserDialogGetData(string user, string password, string menuID, string menu1ID, ref S_User.S_UserInfoDataTable dtUserInfo)
         {
             S_User.S_UserInfoDataTable users = dtUserInfo = new S_User.S_UserInfoDataTable();
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 Db.Fill(users, "select distinct A.UserID, A.UserName from S_User A, M_GroupCode B, R_UserRole C, R_RoleMenu D " +
                     "where A.Flag=1 and A.GroupCode like @p0 and A.GroupCode=B.GroupCode and B.Flag=1 and A.UserID=C.UserID and C.RoleID=D.RoleID " +
@@ -158,23 +158,6 @@ namespace StubServer
     /// <summary>What the administration methods share: the rank check, groups and user lists.</summary>
     static class Admin
     {
-        /// <summary>-1 unless the header is right, the password is user's and a role of the user has one of the menus.</summary>
-        public static int? Run(bool headerOk, string user, string password, Func<int> body, params string[] menus)
-        {
-            try
-            {
-                if (!headerOk || Db.Select("select 1 from S_User A, R_UserRole C, R_RoleMenu D where A.UserID=@p0 and A.UserPWD=@p1 " +
-                    "and A.UserID=C.UserID and C.RoleID=D.RoleID and D.MenuID=any(@p2)",
-                    user, COM.Library.TranHelper.SymmetricEncrypt(password ?? ""), menus).Rows.Count == 0) return -1;
-                return body();
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-                return null;
-            }
-        }
-
         public static string GroupCode(string user)
         {
             return (string)Db.Select("select GroupCode from S_User where UserID=@p0", user).Rows[0][0];

@@ -3,27 +3,18 @@
 // rule rows, -1 for a wrong header, user or password or a user without the AutoConfig menu, null on
 // error.
 using System;
-using COM.Library;
 using TORNEVIO.BllService;
 
 namespace StubServer
 {
     public partial class BllService
     {
-        /// <summary>The header and password are right and a role of the user holds the AutoConfig menu.</summary>
-        bool AutoConfigRight(string user, string password)
-        {
-            return HeaderOk && Db.Select("select 1 from S_User A, R_UserRole B, R_RoleMenu C where A.UserID=@p0 and A.UserPWD=@p1 " +
-                "and A.UserID=B.UserID and B.RoleID=C.RoleID and C.MenuID='AutoConfig'",
-                user, TranHelper.SymmetricEncrypt(password ?? "")).Rows.Count > 0;
-        }
-
         /// <summary>The table sent back replaces the stored rule rows.</summary>
         public int? AutoConfigSetAutoFitRule(string user, string password, ref M_AutoFitRule.M_AutoFitRuleDataTable dtView)
         {
             try
             {
-                if (!AutoConfigRight(user, password)) return -1;
+                if (!LoginOk(user, password, "AutoConfig")) return -1;
                 Db.Execute("delete from M_AutoFitRule");
                 foreach (M_AutoFitRule.M_AutoFitRuleRow row in dtView.Rows)
                 {

@@ -5,7 +5,6 @@
 // removed, and its program's content is not saved.
 using System;
 using System.Data;
-using COM.Library;
 using TORNEVIO.BllService;
 
 namespace StubServer
@@ -13,12 +12,6 @@ namespace StubServer
     public partial class BllService
     {
         #region helpers
-
-        bool ProgramUserOk(string user, string password)
-        {
-            return HeaderOk && Db.Select("select 1 from S_User where UserID=@p0 and UserPWD=@p1",
-                user, TranHelper.SymmetricEncrypt(password ?? "")).Rows.Count > 0;
-        }
 
         /// <summary>The section lies in one of the user's ranges (R_SectionFieldUser).</summary>
         static bool MySection(string user, int screenID, int sectionID)
@@ -81,7 +74,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
+                if (!LoginOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
                 DataTable binding = Db.Select("select AuditState from R_ScreenProgram where ScreenID=@p0 and SectionID=@p1", screenID, sectionID);
                 auditState = binding.Rows.Count > 0 ? (int)binding.Rows[0][0] : 99;
                 dtProgram = new M_Program.M_ProgramDataTable();
@@ -101,7 +94,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
+                if (!LoginOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
                 int programID = (int)Db.Select("insert into M_Program (ProgramName, Width, Height, ScreenType, DeviceType, RegionTime, SubmitUser, SubmitTime, Flag, TypeA) " +
                     "values (@p0, @p1, @p2, @p3, @p4, localtimestamp, @p5, localtimestamp, 1, @p6) returning ProgramID",
                     programName, width, height, screenType, deviceType, user, typeA).Rows[0][0];
@@ -124,7 +117,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 DataTable binding = Db.Select("select AuditState from R_ScreenProgram where ProgramID=@p0 order by AuditState in (2,4) desc, ScreenID, SectionID limit 1", programID);
                 state = binding.Rows.Count > 0 ? (int?)binding.Rows[0][0] : null;
                 return binding.Rows.Count;
@@ -141,7 +134,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
+                if (!LoginOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
                 int n = 0;
                 if (!Locked(programID) && dtProgram.Count > 0)
                 {
@@ -165,7 +158,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 return Db.Execute("update R_ScreenProgram set AuditState=1 where ProgramID=@p0 and ScreenID=@p1 and AuditState not in (2,4)", programID, screenID);
             }
             catch (Exception e)
@@ -179,7 +172,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 return QueueClear(user, dtView);
             }
             catch (Exception e)
@@ -198,7 +191,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 return Db.Execute("update M_Program set TypeA=null, DataPackage=null where ProgramID=@p0 and SubmitUser=@p1", programID, user);
             }
             catch (Exception e)
@@ -213,7 +206,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
+                if (!LoginOk(user, password) || !MySection(user, screenID, sectionID)) return -1;
                 return Db.Execute("update R_ScreenProgram set ProgramID=null, AuditState=0 where ScreenID=@p1 and SectionID=@p2 and ProgramID=@p0", programID, screenID, sectionID);
             }
             catch (Exception e)
@@ -227,7 +220,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 LoadGroups(user, ref filter, ref dtGroup, ref dtProgram);
                 return dtGroup.Count;
             }
@@ -243,7 +236,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 int n = 0;
                 foreach (DataRow row in dtGroup.Rows)
                 {
@@ -269,7 +262,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 int programID = 0;
                 foreach (DataRow row in dtNew.Rows)
                 {
@@ -293,7 +286,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 dtDetail = new M_Program.M_ProgramDetailDataTable();
                 Db.Fill(dtDetail, "select * from M_Program where ProgramID=@p0 and SubmitUser=@p1", programID, user);
                 dtDetail.AcceptChanges();
@@ -316,7 +309,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 return Db.Execute("update M_Program set TypeA=@p1, ProgramName=@p2, Width=@p3, Height=@p4, ScreenType=@p5, DeviceType=@p6 where ProgramID=@p0 and SubmitUser=@p7",
                     programID, typeA, programName, width, height, screenType, deviceType, user);
             }
@@ -332,7 +325,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 if (Db.Select("select 1 from M_Program where ProgramID=@p0 and SubmitUser=@p1", programID, user).Rows.Count == 0) return -1;
                 if (Locked(programID) || dtDetail.Count == 0) return 0;
                 UpdateContent(programID, dtDetail[dtDetail.Count - 1]);
@@ -350,7 +343,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 int n = 0;
                 foreach (R_ScreenProgram.R_ScreenProgramRow row in dtScreenProgram)
                 {
@@ -370,7 +363,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 int n = 0;
                 foreach (R_ScreenProgram.R_ScreenProgramRow row in dtScreenProgram)
                 {
@@ -391,7 +384,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 int n = 0;
                 foreach (R_ScreenProgram.R_ScreenProgramRow row in dtScreenProgram)
                 {
@@ -411,7 +404,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 return QueueClear(user, dtScreenProgram);
             }
             catch (Exception e)
@@ -425,7 +418,7 @@ namespace StubServer
         {
             try
             {
-                if (!ProgramUserOk(user, password)) return -1;
+                if (!LoginOk(user, password)) return -1;
                 dtView = new M_AutoFitRule.M_AutoFitRuleDataTable();
                 Db.Fill(dtView, "select * from M_AutoFitRule");
                 dtView.AcceptChanges();

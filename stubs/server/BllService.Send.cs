@@ -11,7 +11,7 @@ namespace StubServer
         /// <summary>Audit passed (2) or failed (3), as each row says, of programs waiting for audit (1); the user becomes their auditor.</summary>
         public int? AuditConfigSetAudit(string user, string password, R_ScreenProgram.R_ScreenProgramDataTable dtScreenProgram)
         {
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 int count = 0;
                 foreach (R_ScreenProgram.R_ScreenProgramRow row in dtScreenProgram.Rows)
@@ -33,7 +33,7 @@ namespace StubServer
         public int? SendConfigGetSendProgram(string user, string password, int type, ref R_ScreenProgram.R_SendProgramDataTable dtView)
         {
             R_ScreenProgram.R_SendProgramDataTable table = new R_ScreenProgram.R_SendProgramDataTable();
-            int? result = SendDevice.Run(HeaderOk, user, password, () =>
+            int? result = Run(user, password, () =>
             {
                 Db.Fill(table, "select C.ScreenID, B.ScreenName, C.SectionID, A.ProgramID, A.ProgramName, A.Width, A.Height, B.DeviceType, B.IPAddress, " +
                     "B.GPRS_CODE, C.AuditState, A.SubmitUser, A.AuditUser, B.GPRS_STATE from M_Program A join R_ScreenProgram C on C.ProgramID=A.ProgramID " +
@@ -51,7 +51,7 @@ namespace StubServer
         /// <summary>Each program of dtScreenProgram to its state (waiting to send), each row of dtSend into the queue.</summary>
         public int? SendConfigSetSendAll(string user, string password, R_ScreenProgram.R_ScreenProgramDataTable dtScreenProgram, T_Send.T_SendDataTable dtSend)
         {
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (R_ScreenProgram.R_ScreenProgramRow row in dtScreenProgram.Rows) SendDevice.SetState(row, row.AuditState);
                 foreach (DataRow row in dtSend.Rows) SendDevice.Queue(row);
@@ -62,7 +62,7 @@ namespace StubServer
         /// <summary>Each program of dtScreenProgram back to its state, its sends not yet taken off the queue.</summary>
         public int? SendConfigSetCancelAll(string user, string password, R_ScreenProgram.R_ScreenProgramDataTable dtScreenProgram)
         {
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (R_ScreenProgram.R_ScreenProgramRow row in dtScreenProgram.Rows) SendDevice.Cancel(row, row.AuditState);
                 return dtScreenProgram.Rows.Count;
@@ -73,7 +73,7 @@ namespace StubServer
         public int? SendConfigGetProgramState(string user, string password, ref R_ScreenProgram.R_SendProgramDataTable dtView)
         {
             R_ScreenProgram.R_SendProgramDataTable table = dtView;
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (R_ScreenProgram.R_SendProgramRow row in table.Rows)
                 {

@@ -13,7 +13,7 @@ namespace StubServer
         {
             S_User.S_UserDataTable users = dtUser = new S_User.S_UserDataTable();
             S_Role.S_RoleDataTable roles = dtRole = new S_Role.S_RoleDataTable(), byUser = dtRoleByUser = new S_Role.S_RoleDataTable();
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 Db.Fill(users, "select UserID, UserName, UserPWD, Flag from S_User where GroupCode like @p0 order by UserID", Admin.GroupCode(user) + "%");
                 users.AcceptChanges();
@@ -25,14 +25,14 @@ namespace StubServer
         public int? UserGetRoleByUser(string user, string password, string userID, ref S_Role.S_RoleDataTable dtRole, ref S_Role.S_RoleDataTable dtRoleByUser)
         {
             S_Role.S_RoleDataTable roles = dtRole = new S_Role.S_RoleDataTable(), byUser = dtRoleByUser = new S_Role.S_RoleDataTable();
-            return Admin.Run(HeaderOk, user, password, () => Roles(userID, roles, byUser), "User");
+            return Run(user, password, () => Roles(userID, roles, byUser), "User");
         }
 
         /// <summary>Writes the added, modified and deleted rows; returns their number.</summary>
         public int? UserSetData(string user, string password, ref S_User.S_UserDataTable dtUser)
         {
             S_User.S_UserDataTable users = dtUser;
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 int n = 0;
                 foreach (DataRow r in users.Rows)
@@ -58,7 +58,7 @@ namespace StubServer
         public int? UserSetUserRole(string user, string password, string userID, ref R_UserRole.R_UserRoleDataTable dtView)
         {
             R_UserRole.R_UserRoleDataTable rows = dtView;
-            return Admin.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 Db.Execute("delete from R_UserRole where UserID=@p0", userID);
                 foreach (R_UserRole.R_UserRoleRow r in rows)

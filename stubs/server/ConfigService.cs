@@ -9,13 +9,6 @@ namespace StubServer
 {
     public partial class ConfigService : ServiceBase
     {
-        /// <summary>The header is right and password is user's.</summary>
-        bool LoginOk(string user, string password)
-        {
-            return HeaderOk && Db.Select("select 1 from S_User where UserID=@p0 and UserPWD=@p1",
-                user, TranHelper.SymmetricEncrypt(password ?? "")).Rows.Count > 0;
-        }
-
         /// <summary>Menu rows of the user's roles, with their parent rows; returns their number.</summary>
         public int? UserLogin(string user, string password, ref S_Menu.P_UserMenuDataTable table)
         {

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading;
-using COM.Library;
 using TORNEVIO.SendService;
 
 namespace StubServer
@@ -21,7 +20,7 @@ namespace StubServer
         public int? SetSends(ref T_Send.T_SendDataTable dtSends, string user, string password)
         {
             T_Send.T_SendDataTable sends = dtSends;
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (DataRow row in sends.Rows) SendDevice.Queue(row);
                 return sends.Rows.Count;
@@ -32,7 +31,7 @@ namespace StubServer
         public int? GetScreen(ref M_Program.M_ProgramCMDDataTable dtView, string user, string password)
         {
             M_Program.M_ProgramCMDDataTable table = new M_Program.M_ProgramCMDDataTable();
-            int? result = SendDevice.Run(HeaderOk, user, password, () =>
+            int? result = Run(user, password, () =>
             {
                 Db.Fill(table, "select A.ProgramID, C.ScreenID, C.SectionID, A.ProgramName, B.ScreenName, B.DeviceType, B.DevAddress as area, " +
                     "B.GPRS_CODE, B.IPAddress, A.AuditUser, C.AuditState from M_Program A, M_Screen B, R_ScreenProgram C " +
@@ -49,7 +48,7 @@ namespace StubServer
         public int? SetSend(ref T_Send.T_SendDataTable dtSends, ref M_Program.M_ProgramCMDDataTable dtProgram, string user, string password)
         {
             T_Send.T_SendDataTable sends = dtSends;
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (DataRow row in sends.Rows)
                 {
@@ -64,7 +63,7 @@ namespace StubServer
         public int? SetSendCancel(ref T_Send.T_SendDataTable dtSends, ref M_Program.M_ProgramCMDDataTable dtProgram, string user, string password)
         {
             T_Send.T_SendDataTable sends = dtSends;
-            return SendDevice.Run(HeaderOk, user, password, () =>
+            return Run(user, password, () =>
             {
                 foreach (DataRow row in sends.Rows) SendDevice.Cancel(row, 1);
                 return sends.Rows.Count;
@@ -135,22 +134,6 @@ namespace StubServer
                 {
                     Console.WriteLine(e);
                 }
-            }
-        }
-
-        /// <summary>The user's check (header, user and password), then work; -1 when it fails, null on error.</summary>
-        public static int? Run(bool headerOk, string user, string password, Func<int> work)
-        {
-            try
-            {
-                if (!headerOk || Db.Select("select 1 from S_User where UserID=@p0 and UserPWD=@p1",
-                    user, TranHelper.SymmetricEncrypt(password ?? "")).Rows.Count == 0) return -1;
-                return work();
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-                return null;
             }
         }
 

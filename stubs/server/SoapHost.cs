@@ -24,6 +24,29 @@ namespace StubServer
         {
             get { return SecurityCode == Program.Setting("SecurityCode"); }
         }
+
+        /// <summary>The header is right and password is user's; with menus, a role of the user also holds one of them.</summary>
+        protected bool LoginOk(string user, string password, params string[] menus)
+        {
+            string sql = "select 1 from S_User A where A.UserID=@p0 and A.UserPWD=@p1";
+            if (menus.Length > 0)
+                sql += " and exists (select 1 from R_UserRole C, R_RoleMenu D where C.UserID=A.UserID and C.RoleID=D.RoleID and D.MenuID=any(@p2))";
+            return HeaderOk && Db.Select(sql, user, COM.Library.TranHelper.SymmetricEncrypt(password ?? ""), menus).Rows.Count > 0;
+        }
+
+        /// <summary>The user's check (LoginOk), then work; -1 when the check fails, null on error.</summary>
+        protected int? Run(string user, string password, Func<int> work, params string[] menus)
+        {
+            try
+            {
+                return LoginOk(user, password, menus) ? work() : -1;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                return null;
+            }
+        }
     }
 
     internal static class SoapHost
