@@ -87,9 +87,11 @@ namespace Tests
                 "<File LocalFileName=\"client.exe\" URLOffFile=\"client.exe\" Opreate=\"1\">1.0.1.0</File>").Replace("Opreate=\"2\"", "Opreate=\"1\""));
             File.WriteAllText(ClientRun.File_("ControlVersion.xml"), UpdaterSite.Control("1.0.0.0",
                 "<File LocalFileName=\"client.exe\">1.0.0.0</File>"));
+            File.Copy(ClientRun.File_("AutoUpdate.exe"), ClientRun.File_("AutoUpdate.exe.Update"), true);
             try
             {
                 var lines = ClientRun.Start("update");
+                Assert.False(File.Exists(ClientRun.File_("AutoUpdate.exe.Update")), "the pending updater was not swapped in");
                 Assert.StartsWith("box 有更新软件包，版本：1.0.1.0", lines[0]);
                 Assert.Contains("ended", lines);
                 Assert.True(Updaters().Length > 0, "AutoUpdate.exe was not started");

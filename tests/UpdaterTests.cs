@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,6 +26,7 @@ namespace Tests
         public readonly ManualResetEvent Gate = new ManualResetEvent(true);
         public readonly ManualResetEvent DataRequested = new ManualResetEvent(false);
         public readonly List<string> Gets = new List<string>();
+        public readonly HashSet<string> FailOnce = new HashSet<string>();
         readonly HttpListener listener = new HttpListener();
         public readonly int Port;
 
@@ -55,7 +57,7 @@ namespace Tests
                 try { ctx = listener.GetContext(); } catch { return; }
                 string name = ctx.Request.Url.AbsolutePath.Substring("/LedServer/Download/".Length);
                 string text;
-                if (!Served.TryGetValue(name, out text)) { ctx.Response.StatusCode = 404; ctx.Response.Close(); continue; }
+                if (!Served.TryGetValue(name, out text) || FailOnce.Remove(name)) { ctx.Response.StatusCode = 404; ctx.Response.Close(); continue; }
                 byte[] body = System.Text.Encoding.UTF8.GetBytes(text);
                 if (name != "ControlVersion.xml" && ctx.Request.HttpMethod == "GET") { lock (Gets) Gets.Add(name); DataRequested.Set(); Gate.WaitOne(); }
                 ctx.Response.ContentLength64 = body.Length;
@@ -132,7 +134,8 @@ namespace Tests
                 if (select != null && select.Visible)
                 {
                     Boxes.Add(select.RtbMessage.Text);
-                    select.btOK.PerformClick();
+                    // a prompt seen before (a retry that failed again) is cancelled
+                    (Boxes.Count(b => b == select.RtbMessage.Text) > 1 ? select.btCancel : select.btOK).PerformClick();
                     return;
                 }
                 if (f.GetType().Name == "MessageBoxForm" && f.Visible)
@@ -194,14 +197,17 @@ namespace Tests
         }
 
         [Fact]
-        public void UpdateRunReplacesFilesSavesVersionAndRestartsClient()
+        public void UpdateRunFromTheShippedVersionRetriesAFailedFetchReplacesFilesAndRestartsClient()
         {
             using (var site = NewSite())
             {
                 FakeClient(site);
+                File.Copy(Path.Combine(Paths.Bin, "ControlVersion.xml"), site.Path_("ControlVersion.xml"), true);
+                site.FailOnce.Add("b.txt");
                 string[] boxes = UpdaterDomain.RunIn(site);
 
-                Assert.Equal(new[] { "升级成功。" }, boxes);
+                Assert.StartsWith("在获得升级文件长度时出错(http://127.0.0.1:" + site.Port + "/LedServer/Download/b.txt)", boxes[0]);
+                Assert.Equal(new[] { "升级成功。" }, boxes.Skip(1));
                 Assert.Equal("new a", File.ReadAllText(site.Path_("a.txt")));
                 Assert.Equal("new b", File.ReadAllText(site.Path_("b.txt")));
                 Assert.Contains(">1.0.1.0</MainVersion>", File.ReadAllText(site.Path_("ControlVersion.xml")));
@@ -234,8 +240,9 @@ namespace Tests
             {
                 FakeClient(site);
                 string[] boxes = UpdaterDomain.RunIn(site);
-                Assert.Single(boxes);
-                Assert.StartsWith("升级失败。", boxes[0]);
+                Assert.Equal(3, boxes.Length);
+                Assert.StartsWith("在获得升级文件长度时出错(http://127.0.0.1:" + site.Port + "/LedServer/Download/ControlVersion.xml)", boxes[1]);
+                Assert.StartsWith("升级失败。", boxes[2]);
                 Assert.Equal("old", File.ReadAllText(site.Path_("a.txt")));
                 Thread.Sleep(1000);
                 Assert.False(File.Exists(site.Path_("started")));
@@ -261,23 +268,27 @@ namespace Tests
         {
             using (var site = NewSite())
             {
-                File.WriteAllText(site.Path_("c.xml"), "<r><x>1</x></r>");
-                File.WriteAllText(site.Path_("d.xml"), "<r><x>1</x></r>");
+                const string decl = "<?xml version=\"1.0\"?>";
+                File.WriteAllText(site.Path_("c.xml"), decl + "<r><x>1</x><y><w>1</w></y><z>9</z></r>");
+                File.WriteAllText(site.Path_("d.xml"), decl + "<r><x>1</x><y><w>1</w></y><z>9</z></r>");
                 File.WriteAllText(site.Path_("ControlVersion.xml"), UpdaterSite.Control("1.0.0.0", LocalA,
                     "<File LocalFileName=\"c.xml\">1.0.0.0</File>", "<File LocalFileName=\"d.xml\">1.0.0.0</File>"));
                 site.Served["ControlVersion.xml"] = UpdaterSite.Control("1.0.1.0",
                     "<File LocalFileName=\"a.txt\" URLOffFile=\"a.txt\" Opreate=\"1\">1.0.0.0</File>",
                     "<File LocalFileName=\"c.xml\" URLOffFile=\"c.xml\" Opreate=\"21\">1.0.1.0</File>",
                     "<File LocalFileName=\"d.xml\" URLOffFile=\"d.xml\" Opreate=\"22\">1.0.1.0</File>",
-                    "<File LocalFileName=\"e.txt\" URLOffFile=\"b.txt\">1.0.1.0</File>");
-                site.Served["c.xml"] = site.Served["d.xml"] = "<r><x>2</x><y>3</y></r>";
+                    "<File LocalFileName=\"e.txt\" URLOffFile=\"b.txt\" Opreate=\"21\">1.0.1.0</File>",
+                    "<File LocalFileName=\"f.txt\" URLOffFile=\"b.txt\" Opreate=\"22\">1.0.1.0</File>");
+                site.Served["c.xml"] = site.Served["d.xml"] = decl + "<r><x>1</x><y><w>1</w></y><n>5</n></r>";
 
                 Assert.Equal(new[] { "升级成功。" }, UpdaterDomain.RunIn(site));
-                Assert.Equal(new[] { "b.txt", "c.xml", "d.xml" }, site.Gets.OrderBy(n => n));
+                Assert.Equal(new[] { "b.txt", "b.txt", "c.xml", "d.xml" }, site.Gets.OrderBy(n => n));
                 Assert.Equal("old", File.ReadAllText(site.Path_("a.txt")));
-                Assert.Equal("<r><x>1</x></r>", File.ReadAllText(site.Path_("c.xml")));
-                Assert.Equal("<r><x>2</x><y>3</y></r>", File.ReadAllText(site.Path_("d.xml")));
+                Func<string, string> xml = n => { var d = new XmlDocument(); d.Load(site.Path_(n)); return d.DocumentElement.OuterXml; };
+                Assert.Equal("<r><x>1</x><y><w>1</w></y><z>9</z><n>5</n></r>", xml("c.xml"));
+                Assert.Equal("<r><x>1</x><y><w>1</w></y><n>5</n><z>9</z></r>", xml("d.xml"));
                 Assert.Equal("new b", File.ReadAllText(site.Path_("e.txt")));
+                Assert.Equal("new b", File.ReadAllText(site.Path_("f.txt")));
                 Assert.Empty(Directory.GetFiles(site.Dir, "*_1.0.1.0"));
             }
         }

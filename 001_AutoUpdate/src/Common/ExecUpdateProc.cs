@@ -101,7 +101,7 @@ namespace AutoUpdate.Common
                     ThreadCanUpdateMessage, null);
                 String reFilePath = String.Empty;
                 if (_AutoUpdate.GetRunUpdateFlag(
-                    AutoUpdate.SELF_FILENAME, ref reFilePath))
+                    AutoUpdate.APPLICATION_UPDATEFILE, ref reFilePath))
                 {
                     //进行自升级
                     ShellExecute(
@@ -141,7 +141,7 @@ namespace AutoUpdate.Common
             string caption, AUTOUPDATE_MSG_INFOTYPE MsgType)
         {
             bool reFlag = false;
-            if (MsgType == AUTOUPDATE_MSG_INFOTYPE.CAN_UPDATE)
+            if (MsgType == AUTOUPDATE_MSG_INFOTYPE.CAN_UPDATE || MsgType == AUTOUPDATE_MSG_INFOTYPE.CAN_REDO)
             {
                 Form_Select FormSelect = new Form_Select();
                 FormSelect.Text = caption;

@@ -138,11 +138,13 @@ namespace AutoUpdate.Common
                             XmlDocument updateDest = new XmlDocument();
                             updateDest.Load(m_LocalFileName);
                             XMLUpdate(updateSource, updateDest, true);
+                            updateDest.Save(m_LocalFileName);
                             File.Delete(m_NewDownloadFileName);
                         }
                         else
                         {
                             File.Copy(m_NewDownloadFileName, m_LocalFileName);
+                            File.Delete(m_NewDownloadFileName);
                         }
                         isSucceed = true;
                         break;
@@ -157,13 +159,15 @@ namespace AutoUpdate.Common
                             updateSource.Load(m_NewDownloadFileName);
                             XmlDocument updateDest = new XmlDocument();
                             updateDest.Load(m_LocalFileName);
-                            XMLUpdate(updateDest, updateSource, false);
+                            XMLUpdate(updateDest, updateSource, true);
+                            updateSource.Save(m_NewDownloadFileName);
                             File.Copy(m_NewDownloadFileName, m_LocalFileName, true);
                             File.Delete(m_NewDownloadFileName);
                         }
                         else
                         {
                             File.Copy(m_NewDownloadFileName, m_LocalFileName);
+                            File.Delete(m_NewDownloadFileName);
                         }
                         isSucceed = true;
                         break;
@@ -221,7 +225,7 @@ namespace AutoUpdate.Common
             {
                 // Each top-level name may occur at most once in the source and at most once in the
                 // destination; a second occurrence on either side throws.
-                foreach (XmlNode curSrcNode in srcXmlDoc.ChildNodes)
+                foreach (XmlNode curSrcNode in srcXmlDoc.SelectNodes("*"))
                 {
                     XmlNodeList curDescNodeList = descXmlDoc.SelectNodes(curSrcNode.Name);
                     XmlNodeList curSrcNodeList = srcXmlDoc.SelectNodes(curSrcNode.Name);
@@ -251,15 +255,13 @@ namespace AutoUpdate.Common
             }
             else
             {
-                //如果没有 如果没有日志则增加这里会产生一个问题 ：XML节点信息丢失 ，
-                //原先存在 而新的XML中不存在则会丢失缺失节点信息。
                 if (srcXmlDoc.HasChildNodes)
                 {
                     // With an empty destination, every source child is appended as a text-only
                     // element, again only when bAdd is true.
                     if (bAdd)
                     {
-                        foreach (XmlNode curSrcNode in srcXmlDoc.ChildNodes)
+                        foreach (XmlNode curSrcNode in srcXmlDoc.SelectNodes("*"))
                         {
                             XmlNode curNewNode = descXmlDoc.CreateElement(curSrcNode.Name);
                             curNewNode.InnerText = curSrcNode.InnerText;
@@ -278,8 +280,9 @@ namespace AutoUpdate.Common
         /// <param name="descXmlDoc"></param>
         private void XmlNodeUpdate(XmlNode srcXmlNode, XmlNode descXmlNode, XmlDocument descXmlDoc, bool bAdd)
         {
-            //将本节点的值赋与进去
-            descXmlNode.InnerText = srcXmlNode.InnerText;
+            //将本节点的值赋与进去（只赋与没有子元素的节点）
+            if (descXmlNode.SelectSingleNode("*") == null)
+                descXmlNode.InnerText = srcXmlNode.InnerText;
 
             //如果有子节点
             if (descXmlNode.HasChildNodes)
@@ -287,7 +290,7 @@ namespace AutoUpdate.Common
                 // Same rules as XMLUpdate, one level down. Each side may hold only one node per
                 // name, missing nodes are added as text only when bAdd is true, and matched pairs
                 // recurse.
-                foreach (XmlNode curSrcNode in srcXmlNode.ChildNodes)
+                foreach (XmlNode curSrcNode in srcXmlNode.SelectNodes("*"))
                 {
                     XmlNodeList curDescNodeList = descXmlNode.SelectNodes(curSrcNode.Name);
                     XmlNodeList curSrcNodeList = srcXmlNode.SelectNodes(curSrcNode.Name);
@@ -312,13 +315,11 @@ namespace AutoUpdate.Common
             }
             else
             {
-                //如果没有 如果没有日志则增加这里会产生一个问题 ：XML节点信息丢失 ，
-                //原先存在 而新的XML中不存在则会丢失缺失节点信息。
                 if (srcXmlNode.HasChildNodes)
                 {
                     if (bAdd)
                     {
-                        foreach (XmlNode curSrcNode in srcXmlNode.ChildNodes)
+                        foreach (XmlNode curSrcNode in srcXmlNode.SelectNodes("*"))
                         {
                             XmlNode curNewNode = descXmlDoc.CreateElement(curSrcNode.Name);
                             curNewNode.InnerText = curSrcNode.InnerText;
