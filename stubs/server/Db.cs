@@ -21,6 +21,8 @@ namespace StubServer
         static readonly Dictionary<string, string> schemaNames = new Dictionary<string, string>();
         // lower-case names of int columns
         static readonly HashSet<string> intColumns = new HashSet<string>();
+        // lower-case table name -> its primary key columns
+        static readonly Dictionary<string, string> primaryKeys = new Dictionary<string, string>();
 
         const RegexOptions CI = RegexOptions.IgnoreCase;
 
@@ -41,6 +43,11 @@ namespace StubServer
                 string name = m.Groups[1].Value;
                 if (!schemaNames.ContainsKey(name.ToLowerInvariant())) schemaNames[name.ToLowerInvariant()] = name;
                 if (m.Groups[2].Value == "int") intColumns.Add(name.ToLowerInvariant());
+            }
+            foreach (Match m in Regex.Matches(schema, @"CREATE TABLE (\w+) \(([^;]*)"))
+            {
+                Match key = Regex.Match(m.Groups[2].Value, @"(\w+) [^,]*PRIMARY KEY|PRIMARY KEY \((.*)\)");
+                if (key.Success) primaryKeys[m.Groups[1].Value.ToLowerInvariant()] = key.Groups[1].Value + key.Groups[2].Value;
             }
         }
 
@@ -92,8 +99,9 @@ namespace StubServer
         /// <summary>
         /// T-SQL -> PostgreSQL for what the client sends: INSERT without INTO,
         /// CONVERT(varchar(n), x, 25), convert(datetime, '...'), '' AS &lt;int column&gt; (T-SQL's 0 in a
-        /// UNION). String + string is an operator in schema.sql. names: the identifiers' spelling in
-        /// the text, aliases first.
+        /// UNION), a plain SELECT of one table without ORDER BY in primary-key order (as SQL Server's
+        /// clustered key returns it). String + string is an operator in schema.sql. names: the
+        /// identifiers' spelling in the text, aliases first.
         /// </summary>
         public static string Translate(string tsql, out Dictionary<string, string> names)
         {
@@ -106,6 +114,9 @@ namespace StubServer
             s = Regex.Replace(s, @"\x01(\d+)\x02(\s+as\s+)(\w+)", m =>
                 literals[int.Parse(m.Groups[1].Value)] == "''" && intColumns.Contains(m.Groups[3].Value.ToLowerInvariant())
                     ? "0" + m.Groups[2].Value + m.Groups[3].Value : m.Value, CI);
+            string order;
+            s = Regex.Replace(s, @"^\s*select\s+(?!distinct\b)[\w\s,.*]+?\s+from\s+(\w+)(\s+where\s(?:(?!\b(?:select|order|group|union)\b)[^;])*)?\s*$", m =>
+                primaryKeys.TryGetValue(m.Groups[1].Value.ToLowerInvariant(), out order) ? m.Value + " order by " + order : m.Value, CI);
 
             names = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(s, @"\bas\s+(\w+)", CI)) Spelling(names, m.Groups[1].Value);

@@ -723,7 +723,7 @@ namespace TORNEVIO.Bll
             if (detailRow.IsTypeANull())
             {
                 TORNEVIO.Control.RuleDialog ruleDialog = new TORNEVIO.Control.RuleDialog();
-                ruleDialog.IsTypeA = false;
+                ruleDialog.IsTypeA = true;
                 ruleDialog.TypeASize = string.Format("{0}x{1}", detailRow.Width, detailRow.Height);
                 ruleDialog.TypeADevice = detailRow.DeviceType;
                 ruleDialog.TypeAColor = detailRow.ScreenType;

@@ -357,6 +357,7 @@ namespace TORNEVIO.Bll
             // 
             this.txtSrcName.Name = "txtSrcName";
             this.txtSrcName.Size = new System.Drawing.Size(52, 25);
+            this.txtSrcName.TextBox.MinimumSize = new System.Drawing.Size(52, 0);
             // 
             // btnSearch
             // 
@@ -1677,8 +1678,9 @@ namespace TORNEVIO.Bll
             if (new Dialog("SYS_UPDATE", "TIT_MESSAGE").ShowDialog(this) != DialogResult.Yes) return;
 
             R_ScreenProgram.R_ScreenProgramDataTable _dtTerminal = new R_ScreenProgram.R_ScreenProgramDataTable();
-            foreach (DataRow drs in D_LastSectionProgramData.Rows)
+            foreach (DataGridViewRow row in dgvScreen.SelectedRows)
             {
+                DataRowView drs = (DataRowView)row.DataBoundItem;
                 R_ScreenProgram.R_ScreenProgramRow dr = _dtTerminal.NewR_ScreenProgramRow();
                 dr.AuditState = Convert.ToInt32(drs["AuditState"].ToString());
                 dr.ProgramID = Convert.ToInt32(drs["ProgramID"].ToString());

@@ -268,6 +268,8 @@ namespace TORNEVIO.Control
                 return;
             }
             ruleDataTable.Load(ds.Tables[0].CreateDataReader());
+            strSQL = "SELECT ID,Title FROM M_ProgramGroup" + (AppInfo.getInstance().AppOfYBFlatFlage ? " where Type=0 or ((Type=1) and (GroupCode like '" + Convert.ToString(loginInfo.GroupCode).Replace("'", "''") + "%'))" : string.Empty);
+            programGroupDataTable.Load(_service.ExceSQL(strSQL, ref error).Tables[0].CreateDataReader());
             int state = 1;
             this.cmbRule.Tag = ruleDataTable;
             if (state >= 0)
