@@ -326,12 +326,12 @@ namespace Tests
             {
                 Click(f, "btnLoadProgram");
                 Select(f, "广告", "促销广告");  // Add is enabled once a program is open
-                When<RuleDialog>(d => { F<TextBox>(d, "txtName").Text = "新节目"; Click(d, "btnYes"); });
+                When<RuleDialog>(d => { F<TextBox>(d, "txtName").Text = "新节目"; F<ComboBox>(d, "cmbType").Text = "广告"; Click(d, "btnYes"); });
                 Click(f, "btnAddProgram");
-                Assert.Contains("新节目", Texts(f, "默认分组"));
+                Assert.Contains("新节目", Texts(f, "广告"));
                 Assert.Equal("2,editor", string.Join(",", Sql("select TypeA, SubmitUser from M_Program where ProgramName='新节目' and DataPackage is null").Rows[0].ItemArray));
 
-                Select(f, "默认分组", "新节目");
+                Select(f, "广告", "新节目");
                 Assert.True(On(f, "btnNewProgram") && !On(f, "btnUpdProgram"));
                 Click(f, "btnNewProgram");    // it has a kind: straight into the editor
                 Assert.True(On(f, "btnSavProgram") && !On(f, "trvType"));
@@ -344,23 +344,27 @@ namespace Tests
 
                 Run(f, "btnDelProgram");
                 Assert.Equal("确认彻底删除该节目", Gui.Boxes.Last());
-                Assert.DoesNotContain("新节目", Texts(f, "默认分组"));
+                Assert.DoesNotContain("新节目", Texts(f, "广告"));
                 Assert.Equal(DBNull.Value, One("select TypeA from M_Program where ProgramName='新节目'"));
                 Assert.Null(Package("新节目"));
 
-                // Emptied, it comes back without a kind: New asks for one (RuleDialog) first.
+                // Emptied, it comes back without a kind: New asks for one (RuleDialog) first, showing
+                // the program's own name, size and group, which it keeps.
+                Sql("update M_Program set Width=64, Height=16 where ProgramName='新节目'");
                 Click(f, "btnLoadProgram");
-                Select(f, "默认分组", "新节目");
-                Assert.Equal(7, Gui.Do(() => Node(f, "默认分组", "新节目").ImageIndex));
+                Select(f, "广告", "新节目");
+                Assert.Equal(7, Gui.Do(() => Node(f, "广告", "新节目").ImageIndex));
+                string shown = null;
                 When<RuleDialog>(d =>
                 {
-                    F<TextBox>(d, "txtName").Text = "新节目";
+                    shown = F<TextBox>(d, "txtName").Text + "," + F<TextBox>(d, "txtSize").Text + "," + F<ComboBox>(d, "cmbType").Text;
                     F<ComboBox>(d, "cmbTypeA").SelectedValue = 1;
                     Click(d, "btnYes");
                 });
                 Click(f, "btnNewProgram");
                 Gui.WaitFor(() => f.Tag == null);
-                Assert.Equal(1, One("select TypeA from M_Program where ProgramName='新节目'"));
+                Assert.Equal("新节目,64x16,广告", shown);
+                Assert.Equal("1,64,16", string.Join(",", Sql("select TypeA, Width, Height from M_Program where ProgramName='新节目'").Rows[0].ItemArray));
                 Click(f, "btnSavProgram");
                 Assert.StartsWith("name=新节目\n", Package("新节目"));
             });
@@ -438,6 +442,14 @@ namespace Tests
                 Click(f, "btnDelType");
                 Assert.DoesNotContain("电影", Texts(f));
                 Assert.Equal(0, One("select count(*) from M_ProgramGroup where Title='电影'"));
+
+                // Renamed (same title), a group keeps its place on Load Program, the others their programs.
+                Select(f, "新闻");
+                When<TypeDialog>(d => Click(d, "btnYes"));
+                Click(f, "btnUpdType");
+                Click(f, "btnLoadProgram");
+                Assert.Equal(new[] { "默认分组", "新闻", "广告" }, Texts(f).Take(3));
+                Assert.Contains("促销广告", Texts(f, "广告"));
 
                 Select(f, "默认分组");
                 Click(f, "btnUpdType");
@@ -534,11 +546,11 @@ namespace Tests
                 }
                 finally { Sql("update R_ScreenProgram set AuditState=0 where ScreenID=4 and SectionID in (59,60)"); }
 
-                // Clear (one row highlighted) sends the clear command for every loaded row.
+                // Clear sends the clear command for the highlighted row only.
                 SelectRows(grid.SourceDataGridView, r => r.Index == 0);
                 int sends = (int)One("select count(*) from T_Send");
                 Run(f, "btnClear");
-                Assert.Equal(sends + all, (int)One("select count(*) from T_Send"));
+                Assert.Equal(sends + 1, (int)One("select count(*) from T_Send"));
             });
         }
 
