@@ -59,6 +59,16 @@ namespace Tests
             Assert.False(r.Errors.HasErrors);
         }
 
+        /// <summary>Runs SQL on the test database; with wait false psql runs on (holding a lock) while the caller goes on.</summary>
+        public static void Psql(string sql, bool wait = true)
+        {
+            var psi = new ProcessStartInfo("psql", "-h 127.0.0.1 -U postgres -qtA -c \"" + sql + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            psi.EnvironmentVariables["PGDATABASE"] = Services.Db;
+            if (!psi.EnvironmentVariables.ContainsKey("PGPORT")) psi.EnvironmentVariables["PGPORT"] = "5433";
+            var p = Process.Start(psi);
+            if (wait) p.WaitForExit();
+        }
+
         // ---- inside the driver process ----
 
         public static void Main(string[] args)
@@ -197,6 +207,8 @@ namespace Tests
             Box("MessageBoxForm", DialogResult.OK);
             Login("grpfrozen", "123456");
             Box("MessageBoxForm", DialogResult.OK);
+            Login("editorx", "123456");
+            Box("MessageBoxForm", DialogResult.OK);
             Login("admin", "123456");
             Form main = Main_();
             ShowMain(main);
@@ -267,6 +279,40 @@ namespace Tests
             Out("login " + Ui(login, () => login.Text));
             Login("admin", "123456");
             ShowMain(Main_());
+        }
+
+        static void module()
+        {
+            Login("admin", "123456");
+            Form main = Main_();
+            COM.Control.Base.UserPWD = "changed on the server";
+            Menu(main, "AutoConfig");
+            Box("Message", DialogResult.OK);
+            Login("admin", "123456");
+            ShowMain(Main_());
+            Out("windows " + Ui(main, () => main.MdiChildren.Length));
+            Menu(main, "AutoConfig");
+            Form module = Wait("AutoConfig");
+            Ui(module, () => module.WindowState = FormWindowState.Maximized);
+            Thread.Sleep(500);
+            Out("maximized " + Ui(main, () => module.WindowState == FormWindowState.Maximized));
+            ShowMain(main);
+        }
+
+        static void wait_stop()
+        {
+            Login("admin", "123456");
+            Form main = Main_();
+            Menu(main, "ProgramConfig");
+            Form module = Wait("ProgramConfig");
+            Psql("begin; lock table M_TextFilter; select pg_sleep(5); commit", false);
+            Thread.Sleep(1000);
+            Post(module, () => Field<ToolStripItem>(module, "btnLoadProgram").PerformClick());
+            Form wait = Wait("Form_Wait");
+            Click(wait, "btnStop");
+            Thread.Sleep(6000);
+            Out("wait closed " + !Ui(main, () => wait.Visible));
+            Out("windows " + Ui(main, () => string.Join(",", main.MdiChildren.Select(f => f.Name))));
         }
 
         static void about_exit()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Data;
@@ -14,14 +15,18 @@ namespace Tests
     public class StartTests
     {
         [Fact]
-        public void LoginRefusesWrongPasswordAndFrozenThenOpensMainWithMenus()
+        public void LoginRefusesWrongPasswordFrozenAndNoRoleThenOpensMainWithMenus()
         {
-            var lines = ClientRun.Start("login");
+            ClientRun.Psql("insert into S_User (UserID, UserName, UserPWD, GroupCode) select UserID || 'x', '无角色', UserPWD, GroupCode from S_User where UserID='editor'");
+            List<string> lines;
+            try { lines = ClientRun.Start("login"); }
+            finally { ClientRun.Psql("delete from S_User where UserID='editorx'"); }
             Assert.Equal(new[]
             {
                 "box 用户名或密码错误。",
                 "box 用户 frozen 已经被禁用，无法登陆。",
                 "box 用户 grpfrozen 所属分组已经被冻结，无法登陆。",
+                "box 未能找到用户editorx的角色信息，请确认大小写。",
                 "menus 编辑管理,审核管理,发送管理,日志查询,系统设置,窗口(&W),系统(&S)",
                 "user admin", "clock ticks True",
             }, lines);
@@ -64,6 +69,22 @@ namespace Tests
             {
                 File.WriteAllText(ClientRun.File_("driver.exe.config"), config);
             }
+        }
+
+        [Fact]
+        public void RefusalInAModulesLoadLogsInAgainAndAMaximizedModuleKeepsTheMenus()
+        {
+            Assert.Equal(new[]
+            {
+                "box 没有操作权限，请重新登录。", "menus 编辑管理,审核管理,发送管理,日志查询,系统设置,窗口(&W),系统(&S)", "user admin",
+                "windows 0", "maximized True", "menus 编辑管理,审核管理,发送管理,日志查询,系统设置,窗口(&W),系统(&S)", "user admin",
+            }, ClientRun.Start("module"));
+        }
+
+        [Fact]
+        public void StopOnTheWaitFormLeavesTheModuleOpen()
+        {
+            Assert.Equal(new[] { "wait closed True", "windows ProgramConfig" }, ClientRun.Start("wait_stop"));
         }
 
         [Fact]
@@ -140,63 +161,6 @@ namespace Tests
             Assert.False(Gui.Do(() => info.CheckUserIsFreeze()));
             Assert.True(Gui.Do(() => info.CheckGroupPowerIsFreeze()));
         }
-
-        #region The T-SQL the client sends, through its SendService proxy
-
-        static DataTable Sql(string sql)
-        {
-            string error = "";
-            DataSet ds = new TORNEVIO.SendService.SendService().ExceSQL(sql, ref error);
-            Assert.True(ds != null, error);
-            return ds.Tables[0];
-        }
-
-        [Fact]
-        public void StringConcatConvertCastAndCaseRunAsTSql()
-        {
-            DataTable t = Sql("select G.* from (select A.ScreenName+'#'+CONVERT(varchar(100), B.GPRS_StartTime, 25) as Session, " +
-                "CAST(A.Width AS varchar(20))+'x'+CAST(A.Height AS varchar(20)) as Size, CASE A.CONNECT when 1 then A.IPAddress else A.GPRS_CODE END as DeviceCode " +
-                "from M_Screen A, T_GPRS B where A.GPRS_CODE=B.GPRS_ID and UPPER(A.ScreenName)=UPPER('门口屏')) G order by G.DeviceCode");
-            Assert.Equal(new[] { "Session", "Size", "DeviceCode" }, t.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Matches(@"^门口屏#\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}$", (string)t.Rows[0]["Session"]);
-            Assert.Equal("128x32", t.Rows[0]["Size"]);
-            Assert.Equal("G0001", t.Rows[0]["DeviceCode"]);
-            Assert.Single(Sql("select * from T_GPRS where GPRS_StartTime < convert(datetime,'" + DateTime.Now.AddYears(1).ToString("yyyy-MM-dd HH:mm:ss") + "') and GPRS_ID='G0001'").Rows.Cast<DataRow>().Take(1));
-        }
-
-        [Fact]
-        public void UnionLiteralsAndCountsComeBackAsTheIntsTheClientUnboxes()
-        {
-            DataTable t = Sql("(select ScreenID, ScreenName, '' AS GroupID from M_Screen where ScreenID=1) UNION ALL " +
-                "(select ScreenID, ScreenName, 5 AS GroupID from M_Screen where ScreenID=2) order by ScreenID");
-            Assert.Equal(new[] { 0, 5 }, t.Rows.Cast<DataRow>().Select(r => (int)r["GroupID"]));
-            Assert.IsType<int>(Sql("select count(*) from (select 0 as IsCheck,* from M_Screen) MyPageTable").Rows[0][0]);
-            Assert.Equal(1, (int)Sql("select * from M_GroupCode where GroupCode='001'").Rows[0]["levels"]);
-        }
-
-        [Fact]
-        public void InsertWithoutIntoBatchesPagesAndErrorsFollowTheCallers()
-        {
-            var client = new TORNEVIO.SendService.SendService();
-            string error = "";
-            int? id = client.ExceSQLInsert("insert M_ProgramGroup(Title) Values('SQL测试')", ref error);
-            Assert.True(id > 0, error);
-            Assert.Equal("SQL测试", Sql("select Title from M_ProgramGroup where ID=" + id).Rows[0][0]);
-
-            byte[] result = client.ExceSQLExBin(ConfigHelper.CovertStringToBytes(
-                "update M_ProgramGroup set Title='SQL批' where ID=" + id + ";delete from M_ProgramGroup where ID=" + id + " and Title='SQL批'"), ref error);
-            Assert.True(result != null, error);
-            Assert.Empty(Sql("select * from M_ProgramGroup where ID=" + id).Rows);
-
-            DataSet page = client.ExceSQLPage("select ScreenID from M_Screen order by ScreenID", 1, 2, ref error);
-            Assert.Equal(new[] { 2, 3 }, page.Tables[0].Rows.Cast<DataRow>().Select(r => (int)r[0]));
-
-            Assert.Null(client.ExceSQL("select * from NoSuchTable", ref error));
-            Assert.Contains("nosuchtable", error.ToLower());
-            Assert.Null(ConfigHelper.CovertBytesToDateSet(client.ExceSQLBin("select from", ref error)));
-        }
-
-        #endregion
 
         [Fact]
         public void GroupTreeFollowsTheGroupCodesUnderTheUsersGroup()

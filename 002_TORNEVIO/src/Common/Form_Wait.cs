@@ -21,6 +21,15 @@ namespace TORNEVIO.Common
         {
             get { return m_IsHandStop; }
         }
+
+        /// <summary>
+        /// 已显示且已建窗（Mono 在建窗之前就报告 Visible，此时 BeginInvoke 会抛异常）
+        /// </summary>
+        public new bool Visible
+        {
+            get { return base.Visible && IsHandleCreated; }
+            set { base.Visible = value; }
+        }
         #endregion
 
         #region ConstructMethod
@@ -58,6 +67,16 @@ namespace TORNEVIO.Common
         {
             m_IsHandStop = true;
             Close();
+        }
+        #endregion
+
+        #region PublicMethod
+        /// <summary>
+        /// 用户停止后窗口已关闭（线程被终止），不再投递回调和关闭
+        /// </summary>
+        public new IAsyncResult BeginInvoke(Delegate method, params object[] args)
+        {
+            return m_IsHandStop ? null : base.BeginInvoke(method, args);
         }
         #endregion
 

@@ -338,10 +338,10 @@ namespace TORNEVIO.Default
 
         private void MainMenuStrip_ItemAdded(object sender, ToolStripItemEventArgs e)
         {
-            // Items whose text is empty, or matches the MDI restore and minimize labels, are
+            // Items whose text is empty or null, or matches the MDI restore and minimize labels, are
             // hidden whenever the menu strip gains an item, so only the strings compared here are
             // caught.
-            if (e.Item.Text.Length == 0 || e.Item.Text == " 还原(&R) " || e.Item.Text == " 最小化(&N) ")
+            if (string.IsNullOrEmpty(e.Item.Text) || e.Item.Text == " 还原(&R) " || e.Item.Text == " 最小化(&N) ")
             {
                 e.Item.Visible = false;
             }
@@ -553,14 +553,15 @@ namespace TORNEVIO.Default
                     statusCurrentUser.Text = UserID;
                     //封装成singleton对象，以便全局使用
                     LoginUserInfo info = LoginUserInfo.getInstance();
-                    info.initLoginUserInfo(UserID);
-
                     bool validLogin = false;    //是否被禁止登录
+                    try { info.initLoginUserInfo(UserID); }
+                    catch (Exception ex) { MessageBox.Show(ex.Message); validLogin = true; } //如找不到用户的角色信息，则提示
+
 
                     // The user check runs first, and validLogin set to true skips the group check,
                     // so at most one message is shown per attempt. Despite its name, validLogin
                     // true means the login is refused.
-                    if (info.CheckUserIsFreeze()) //如果用户被冻结，则提示
+                    if (validLogin == false && info.CheckUserIsFreeze()) //如果用户被冻结，则提示
                     {
                         MessageBox.Show("用户 " + UserID + " 已经被禁用，无法登陆。");
                         validLogin = true;

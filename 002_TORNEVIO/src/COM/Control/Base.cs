@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace COM.Control
@@ -87,8 +88,27 @@ namespace COM.Control
         /// </summary>
         public void ExitApplication()
         {
+            // 先释放窗体及其托盘图标：Mono 在 Environment.Exit 时终结仍显示的托盘图标会抛 ObjectDisposedException
+            Dispose();
             Application.Exit();
             Environment.Exit(0);
+        }
+
+        #endregion
+
+        #region Override
+
+        /// <summary>
+        /// 保持设计的客户区大小：Mono 计算无控制框窗体的大小时不算标题栏，建窗后客户区矮了标题栏的高度
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            Size designed = ClientSize;
+            base.CreateHandle();
+            if (!ControlBox)
+            {
+                ClientSize = designed;
+            }
         }
 
         #endregion

@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace COM.Library
 {
     /// <summary>
@@ -37,12 +39,21 @@ namespace COM.Library
         }
 
         /// <summary>
-        /// 通知主窗体：重新登录
+        /// 通知主窗体：重新登录。有子窗体时（可能正在其Load中）待其事件返回后再登录，
+        /// 因为登录会关闭并释放所有子窗体
         /// </summary>
         public void CallLogout()
         {
             if (Logout != null)
             {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.MdiChildren.Length > 0)
+                    {
+                        form.BeginInvoke(Logout);
+                        return;
+                    }
+                }
                 Logout();
             }
         }
