@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace COM.Control
@@ -88,8 +89,14 @@ namespace COM.Control
         /// </summary>
         public void ExitApplication()
         {
-            // 先释放窗体及其托盘图标：Mono 在 Environment.Exit 时终结仍显示的托盘图标会抛 ObjectDisposedException
-            Dispose();
+            // 先隐藏窗体的托盘图标：Mono 在 Environment.Exit 时终结仍显示的托盘图标会抛 ObjectDisposedException
+            foreach (FieldInfo field in GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (field.GetValue(this) is NotifyIcon)
+                {
+                    ((NotifyIcon)field.GetValue(this)).Visible = false;
+                }
+            }
             Application.Exit();
             Environment.Exit(0);
         }
