@@ -557,7 +557,6 @@ namespace TORNEVIO.Default
                     try { info.initLoginUserInfo(UserID); }
                     catch (Exception ex) { MessageBox.Show(ex.Message); validLogin = true; } //如找不到用户的角色信息，则提示
 
-
                     // The user check runs first, and validLogin set to true skips the group check,
                     // so at most one message is shown per attempt. Despite its name, validLogin
                     // true means the login is refused.
