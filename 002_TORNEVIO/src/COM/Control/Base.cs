@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace COM.Control
@@ -87,8 +89,33 @@ namespace COM.Control
         /// </summary>
         public void ExitApplication()
         {
+            // 先隐藏窗体的托盘图标：Mono 在 Environment.Exit 时终结仍显示的托盘图标会抛 ObjectDisposedException
+            foreach (FieldInfo field in GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                if (field.GetValue(this) is NotifyIcon)
+                {
+                    ((NotifyIcon)field.GetValue(this)).Visible = false;
+                }
+            }
             Application.Exit();
             Environment.Exit(0);
+        }
+
+        #endregion
+
+        #region Override
+
+        /// <summary>
+        /// 保持设计的客户区大小：Mono 计算无控制框窗体的大小时不算标题栏，建窗后客户区矮了标题栏的高度
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            Size designed = ClientSize;
+            base.CreateHandle();
+            if (!ControlBox)
+            {
+                ClientSize = designed;
+            }
         }
 
         #endregion
