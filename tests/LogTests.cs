@@ -142,6 +142,7 @@ namespace Tests
                     C<NumericUpDown>(f, "numHeight").Value = 48;
                     C<CheckBox>(f, "chkBold").Checked = true;
                     C<ComboBox>(f, "cmbSpeedB").SelectedValue = 15;
+                    C<ComboBox>(f, "cmbColor").SelectedValue = 1;
                 });
                 Assert.Equal("高度>48", Gui.Do(() => C<GroupBox>(f, "grpRuleB").Text));
                 Func<TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow> read = () =>
@@ -157,9 +158,13 @@ namespace Tests
 
                 Gui.Do(() => Gui.Call(f, "btnSave_Click", null, EventArgs.Empty));
                 var row = read();
-                Assert.Equal(new object[] { 48, 1, 0, 15, 3 }, new object[] { row.rule_height, row.rule_fontbold, row.rule_fontitalic, row.rule_speed2, row.rule_stay1 });
+                Assert.Equal(new object[] { 48, 1, 0, 15, 3, 1 }, new object[] { row.rule_height, row.rule_fontbold, row.rule_fontitalic, row.rule_speed2, row.rule_stay1, row.rule_color });
                 // The help text is stored as the mark (line ends as XML carries them).
                 Assert.Equal(Gui.Do(() => C<TextBox>(f, "txtInfo").Text).Replace("\r\n", "\n"), row.rule_mark);
+                // Reopened, the module shows the saved colour.
+                Form g = Open("TORNEVIO.Bll.AutoConfig");
+                Assert.Equal(1, Gui.Do(() => C<ComboBox>(g, "cmbColor").SelectedValue));
+                Gui.Do(() => g.Close());
             }
             finally
             {
@@ -403,10 +408,10 @@ namespace Tests
                 int boxes = Gui.Boxes.Count;
                 List<string[]> sheet = Export(f);
                 Assert.Equal("导出Excel完成!", Gui.Boxes.Skip(boxes).Single());
-                Assert.Equal(new[] { "设备编码", "状态", "最近离线时间", "最近上线时间", "安装位置" }, sheet[0]);
-                Assert.Equal(new[] { "192.168.1.101", "在线", "", "", "一分部大厅" }, sheet[1]);
-                Assert.Equal(new[] { "G0001", "在线" }, sheet[3].Take(2));
-                Assert.Equal(new[] { "G0002", "脱机" }, sheet[4].Take(2));
+                Assert.Equal(new[] { "设备名称", "设备编码", "状态", "最近离线时间", "最近上线时间", "安装位置" }, sheet[0]);
+                Assert.Equal(new[] { "大厅屏", "192.168.1.101", "在线", "", "", "一分部大厅" }, sheet[1]);
+                Assert.Equal(new[] { "门口屏", "G0001", "在线" }, sheet[3].Take(3));
+                Assert.Equal(new[] { "总部屏", "G0002", "脱机" }, sheet[4].Take(3));
                 Assert.Equal(5, sheet.Count);
 
                 Assert.Empty(Search(f, () => C<TextBox>(f, "tB_Name").Text = "无此屏"));

@@ -300,10 +300,14 @@ namespace Tests
 
                 Click(form, "btnSendAll");
                 Gui.WaitFor(() => form.Tag == null);
+                Assert.Equal(0, Gui.Do(() => wait.Rows.Count));
                 Assert.Equal(new[] { 7, 7 }, new[] { State(606), State(607) });
                 WaitState(606, 6, 607, 6);
+                Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty);
+                Gui.WaitFor(() => wait.Rows.Count == 2);
                 Click(form, "btnCancelAll");
                 Gui.WaitFor(() => form.Tag == null);
+                Assert.Equal(0, Gui.Do(() => wait.Rows.Count));
                 Assert.Equal(new[] { 3, 3 }, new[] { State(606), State(607) });
             }
             finally { Close(form); }
@@ -336,6 +340,10 @@ namespace Tests
                 Assert.Equal(0, Gui.Do(() => send.Rows.Count));
                 Assert.Equal(new[] { 7, 7 }, new[] { State(604), State(606) });
                 WaitState(604, 5, 606, 6);
+                // With the list empty, Cancel and Send leave the sent programs alone.
+                Click(form, "btnCanSend1");
+                Click(form, "btnSubSend1");
+                Assert.Equal(new[] { 5, 6 }, new[] { State(604), State(606) });
 
                 moveAll();
                 Assert.Equal(new[] { 606 }, Ids(send, "ColProgramID1"));

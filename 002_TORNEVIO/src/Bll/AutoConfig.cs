@@ -710,6 +710,7 @@ namespace TORNEVIO.Bll
                     this.chkLine.Checked = Convert.ToBoolean(row0.rule_fontunderline);
                     // These values must match an Index in the lists built by FormatControl. That
                     // is why Control_Load fills the lists before calling LoadData.
+                    this.cmbColor.SelectedValue = row0.rule_color;
                     this.cmbStyleA.SelectedValue = row0.rule_style1;
                     this.cmbSpeedA.SelectedValue = row0.rule_speed1;
                     this.cmbStepA.SelectedValue = row0.rule_stay1;
@@ -748,6 +749,7 @@ namespace TORNEVIO.Bll
             row0.rule_fontunderline = Convert.ToInt32(this.chkLine.Checked);
             // These unbox SelectedValue straight to int, so each combo needs a selected item whose
             // Index is an int.
+            row0.rule_color = (int)this.cmbColor.SelectedValue;
             row0.rule_style1 = (int)this.cmbStyleA.SelectedValue;
             row0.rule_speed1 = (int)this.cmbSpeedA.SelectedValue;
             row0.rule_stay1 = (int)this.cmbStepA.SelectedValue;

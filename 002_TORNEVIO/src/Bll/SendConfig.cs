@@ -1150,11 +1150,11 @@ namespace TORNEVIO.Bll
                 }
                 else if (this.Tag.Equals(this.btnSendAll))
                 {
-                    // The wait grid is filled with Rows.Add and never bound, so DataSource is
-                    // normally null here and the rows already shown are not cleared by this
-                    // branch.
+                    // The wait grid is filled with Rows.Add and never bound, so its rows are
+                    // cleared here as well as any DataSource.
                     DataTable dt = (DataTable)this.dgvWait.DataSource;
                     this.dgvWait.DataSource = null;
+                    this.dgvWait.Rows.Clear();
                     if (dt != null)
                     {
                         dt.Dispose();
@@ -1174,6 +1174,7 @@ namespace TORNEVIO.Bll
                 {
                     DataTable dt = (DataTable)this.dgvWait.DataSource;
                     this.dgvWait.DataSource = null;
+                    this.dgvWait.Rows.Clear();
                     if (dt != null)
                     {
                         dt.Dispose();

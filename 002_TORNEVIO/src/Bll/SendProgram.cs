@@ -264,10 +264,10 @@ namespace TORNEVIO.Bll
 
         private void btnSend_Click(object sender, EventArgs e)
         {
+            // A fresh table per click keeps earlier submissions from being resent.
+            _dtSends = new T_SendDataTable();
             if (dgvSend.Rows.Count > 0)
             {
-                // A fresh table per click keeps earlier submissions from being resent.
-                _dtSends = new T_SendDataTable();
                 List<M_ProgramCMDRow> DeList = new List<M_ProgramCMDRow>();
                 // Rows to remove are gathered in DeList and deleted after the loop, because
                 // deleting during the index loop would shift dgvSend rows and skip entries.
@@ -308,8 +308,7 @@ namespace TORNEVIO.Bll
                     dr.Delete();
                 }
             }
-            // With no checked rows, or an empty grid, the service is never called; the empty-grid
-            // case still checks the table left from the constructor or the last click.
+            // With no checked rows, or an empty grid, the service is never called.
             if (_dtSends.Rows.Count > 0)
             {
                 // Only rows added in this click are sent; _dtProgram is passed by ref and may be
@@ -320,9 +319,9 @@ namespace TORNEVIO.Bll
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            _dtSends = new T_SendDataTable();
             if (dgvSend.Rows.Count > 0)
             {
-                _dtSends = new T_SendDataTable();
                 List<M_ProgramCMDRow> DeList = new List<M_ProgramCMDRow>();
                 for (int i = 0; i < this.dgvSend.Rows.Count; i++)
                 {

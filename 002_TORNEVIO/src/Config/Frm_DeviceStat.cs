@@ -299,9 +299,8 @@ namespace TORNEVIO.Config
 
                 #region 单行头
                 IRow startRow = voltageSheet.CreateRow(0);
-                // Sheet columns start at 0 while grid columns start at 1, so sheet column kk holds
-                // grid column kk+1.
-                for (int i = 1; i < pageDataGridViewEx1.ColumnCount; i++)
+                // Sheet column kk holds grid column kk.
+                for (int i = 0; i < pageDataGridViewEx1.ColumnCount; i++)
                 {
                     ICell cell = startRow.CreateCell(kk);
                     cell.SetCellValue(pageDataGridViewEx1.Columns[i].HeaderText.ToString());
@@ -321,7 +320,7 @@ namespace TORNEVIO.Config
                         // earlier pages, so with 20 rows per page the second page begins at sheet
                         // row 21.
                         IRow irow = voltageSheet.CreateRow(index + j + 1);
-                        for (int k = 1; k < pageDataGridViewEx1.ColumnCount; k++)
+                        for (int k = 0; k < pageDataGridViewEx1.ColumnCount; k++)
                         {
                             ICell hszswjm = irow.CreateCell(kk);
                             // 处理值为空的情况
