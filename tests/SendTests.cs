@@ -340,14 +340,16 @@ namespace Tests
                 Assert.Equal(0, Gui.Do(() => send.Rows.Count));
                 Assert.Equal(new[] { 7, 7 }, new[] { State(604), State(606) });
                 WaitState(604, 5, 606, 6);
-                // With the list empty, Cancel and Send leave the sent programs alone.
+                // With the list empty, Cancel leaves the sent programs alone ...
                 Click(form, "btnCanSend1");
-                Click(form, "btnSubSend1");
                 Assert.Equal(new[] { 5, 6 }, new[] { State(604), State(606) });
 
                 moveAll();
                 Assert.Equal(new[] { 606 }, Ids(send, "ColProgramID1"));
                 Click(form, "btnCanSend1");
+                Assert.Equal(1, State(606));
+                // ... and Send does not send the cancelled one.
+                Click(form, "btnSubSend1");
                 Assert.Equal(1, State(606));
             }
             finally { Close(form); }
