@@ -732,7 +732,7 @@ namespace TORNEVIO.Config
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.pageDataGridViewEx1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
-            this.pageDataGridViewEx1.ColumnHeadersHeight = 18;
+            this.pageDataGridViewEx1.ColumnHeadersHeight = 23;
             this.pageDataGridViewEx1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.pageDataGridViewEx1.ColumnHeadersVisible = true;
             this.pageDataGridViewEx1.CurrentCell = null;

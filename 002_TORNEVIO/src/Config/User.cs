@@ -265,6 +265,7 @@ namespace TORNEVIO.Config
             // 
             // lblReUserPWD
             // 
+            this.lblReUserPWD.AutoSize = true;
             this.lblReUserPWD.Location = new System.Drawing.Point(177, 50);
             this.lblReUserPWD.Name = "lblReUserPWD";
             this.lblReUserPWD.Size = new System.Drawing.Size(53, 12);
@@ -273,6 +274,7 @@ namespace TORNEVIO.Config
             // 
             // lblUserPWD
             // 
+            this.lblUserPWD.AutoSize = true;
             this.lblUserPWD.Location = new System.Drawing.Point(12, 50);
             this.lblUserPWD.Name = "lblUserPWD";
             this.lblUserPWD.Size = new System.Drawing.Size(53, 12);
@@ -291,6 +293,7 @@ namespace TORNEVIO.Config
             // 
             // lblUserName
             // 
+            this.lblUserName.AutoSize = true;
             this.lblUserName.Location = new System.Drawing.Point(177, 23);
             this.lblUserName.Name = "lblUserName";
             this.lblUserName.Size = new System.Drawing.Size(53, 12);
@@ -315,6 +318,7 @@ namespace TORNEVIO.Config
             // 
             // lblUserID
             // 
+            this.lblUserID.AutoSize = true;
             this.lblUserID.Location = new System.Drawing.Point(12, 23);
             this.lblUserID.Name = "lblUserID";
             this.lblUserID.Size = new System.Drawing.Size(53, 12);
@@ -398,6 +402,7 @@ namespace TORNEVIO.Config
             // 
             // colFlag
             // 
+            this.colFlag.CellTemplate = new FlagCell();
             this.colFlag.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.colFlag.DataPropertyName = "Flag";
             this.colFlag.HeaderText = "Flag";
@@ -934,5 +939,15 @@ namespace TORNEVIO.Config
             }
         }
         #endregion
+
+        /// <summary>Flag 为 int：Mono 的勾选单元格只把 bool 值画成勾选</summary>
+        private class FlagCell : DataGridViewCheckBoxCell
+        {
+            protected override object GetValue(int rowIndex)
+            {
+                object value = base.GetValue(rowIndex);
+                return value is int ? (object)((int)value != 0) : value;
+            }
+        }
     }
 }
