@@ -7,6 +7,7 @@ using COM.Library;
 using TORNEVIO.Common;
 using TORNEVIO.Control;
 using Xunit;
+using static Tests.Services;
 
 namespace Tests
 {
@@ -33,14 +34,6 @@ namespace Tests
         static T Get<T>(Form f, string name)
         {
             return Gui.Do(() => Gui.Field<T>(f, name));
-        }
-
-        static DataTable Sql(string sql)
-        {
-            string error = null;
-            DataSet ds = new TORNEVIO.SendService.SendService().ExceSQL(sql, ref error);
-            Assert.True(ds != null, error);
-            return ds.Tables.Count > 0 ? ds.Tables[0] : null;
         }
 
         static string Column(DataTable t, int column = 0)

@@ -59,14 +59,13 @@ namespace Tests
             Assert.False(r.Errors.HasErrors);
         }
 
-        /// <summary>Runs SQL on the test database; with wait false psql runs on (holding a lock) while the caller goes on.</summary>
-        public static void Psql(string sql, bool wait = true)
+        /// <summary>Starts psql on the test database and goes on while it runs (holding a lock).</summary>
+        public static void Psql(string sql)
         {
             var psi = new ProcessStartInfo("psql", "-h 127.0.0.1 -U postgres -qtA -c \"" + sql + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
             psi.EnvironmentVariables["PGDATABASE"] = Services.Db;
             if (!psi.EnvironmentVariables.ContainsKey("PGPORT")) psi.EnvironmentVariables["PGPORT"] = "5433";
-            var p = Process.Start(psi);
-            if (wait) p.WaitForExit();
+            Process.Start(psi);
         }
 
         // ---- inside the driver process ----
@@ -305,7 +304,7 @@ namespace Tests
             Form main = Main_();
             Menu(main, "ProgramConfig");
             Form module = Wait("ProgramConfig");
-            Psql("begin; lock table M_TextFilter; select pg_sleep(5); commit", false);
+            Psql("begin; lock table M_TextFilter; select pg_sleep(5); commit");
             Thread.Sleep(1000);
             Post(module, () => Field<ToolStripItem>(module, "btnLoadProgram").PerformClick());
             Form wait = Wait("Form_Wait");

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using TORNEVIO.Common;
 using TORNEVIO.Control;
 using Xunit;
+using static Tests.Services;
 
 namespace Tests
 {
@@ -51,14 +52,6 @@ namespace Tests
         static void When<T>(Action<T> act) where T : Form
         {
             lock (pending) pending.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
-        }
-
-        static DataTable Sql(string sql)
-        {
-            string error = string.Empty;
-            DataSet ds = new TORNEVIO.SendService.SendService().ExceSQL(sql, ref error);
-            Assert.True(ds != null, error);
-            return ds.Tables.Count > 0 ? ds.Tables[0] : null;
         }
 
         static object One(string sql) => Sql(sql).Rows[0][0];

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using COM.Library;
 using TORNEVIO.Common;
 using Xunit;
+using static Tests.Services;
 
 namespace Tests
 {
@@ -32,14 +33,6 @@ namespace Tests
         static Form Open(string fullSpace)
         {
             return Gui.Open(fullSpace);
-        }
-
-        static DataTable Sql(string sql)
-        {
-            string err = string.Empty;
-            DataSet ds = new TORNEVIO.SendService.SendService().ExceSQL(sql, ref err);
-            Assert.True(ds != null, err);
-            return ds.Tables.Count > 0 ? ds.Tables[0] : null;
         }
 
         /// <summary>AuditState of programs 601..607; the queue and log of screens 61..64 emptied.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
@@ -57,6 +58,15 @@ namespace Tests
                 p.WaitForExit();
                 Assert.Equal(0, p.ExitCode);
             }
+        }
+
+        /// <summary>Runs SQL through the client's own SendService proxy; the first result table, if any.</summary>
+        public static DataTable Sql(string sql)
+        {
+            string error = string.Empty;
+            DataSet ds = new TORNEVIO.SendService.SendService().ExceSQL(sql, ref error);
+            Assert.True(ds != null, error);
+            return ds.Tables.Count > 0 ? ds.Tables[0] : null;
         }
 
         /// <summary>What Login leaves behind for a user: the session statics and LoginUserInfo.</summary>

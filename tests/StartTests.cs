@@ -17,10 +17,10 @@ namespace Tests
         [Fact]
         public void LoginRefusesWrongPasswordFrozenAndNoRoleThenOpensMainWithMenus()
         {
-            ClientRun.Psql("insert into S_User (UserID, UserName, UserPWD, GroupCode) select UserID || 'x', '无角色', UserPWD, GroupCode from S_User where UserID='editor'");
+            Services.Sql("insert into S_User (UserID, UserName, UserPWD, GroupCode) select UserID || 'x', '无角色', UserPWD, GroupCode from S_User where UserID='editor'");
             List<string> lines;
             try { lines = ClientRun.Start("login"); }
-            finally { ClientRun.Psql("delete from S_User where UserID='editorx'"); }
+            finally { Services.Sql("delete from S_User where UserID='editorx'"); }
             Assert.Equal(new[]
             {
                 "box 用户名或密码错误。",

@@ -92,9 +92,10 @@ namespace COM.Control
             // 先隐藏窗体的托盘图标：Mono 在 Environment.Exit 时终结仍显示的托盘图标会抛 ObjectDisposedException
             foreach (FieldInfo field in GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
             {
-                if (field.GetValue(this) is NotifyIcon)
+                NotifyIcon icon = field.GetValue(this) as NotifyIcon;
+                if (icon != null)
                 {
-                    ((NotifyIcon)field.GetValue(this)).Visible = false;
+                    icon.Visible = false;
                 }
             }
             Application.Exit();
