@@ -269,8 +269,9 @@ namespace Tests
             using (var site = NewSite())
             {
                 const string decl = "<?xml version=\"1.0\"?>";
-                File.WriteAllText(site.Path_("c.xml"), decl + "<r><x>1</x><y><w>1</w></y><z>9</z></r>");
-                File.WriteAllText(site.Path_("d.xml"), decl + "<r><x>1</x><y><w>1</w></y><z>9</z></r>");
+                const string local = decl + "<r><x>1</x><y><w>1</w></y><z a=\"l\"><m>9</m></z></r>";
+                File.WriteAllText(site.Path_("c.xml"), local);
+                File.WriteAllText(site.Path_("d.xml"), local);
                 File.WriteAllText(site.Path_("ControlVersion.xml"), UpdaterSite.Control("1.0.0.0", LocalA,
                     "<File LocalFileName=\"c.xml\">1.0.0.0</File>", "<File LocalFileName=\"d.xml\">1.0.0.0</File>"));
                 site.Served["ControlVersion.xml"] = UpdaterSite.Control("1.0.1.0",
@@ -279,14 +280,15 @@ namespace Tests
                     "<File LocalFileName=\"d.xml\" URLOffFile=\"d.xml\" Opreate=\"22\">1.0.1.0</File>",
                     "<File LocalFileName=\"e.txt\" URLOffFile=\"b.txt\" Opreate=\"21\">1.0.1.0</File>",
                     "<File LocalFileName=\"f.txt\" URLOffFile=\"b.txt\" Opreate=\"22\">1.0.1.0</File>");
-                site.Served["c.xml"] = site.Served["d.xml"] = decl + "<r><x>1</x><y><w>1</w></y><n>5</n></r>";
+                site.Served["c.xml"] = site.Served["d.xml"] = decl + "<r><x>2</x><y><w>1</w></y><n a=\"d\"><m>5</m></n></r>";
 
                 Assert.Equal(new[] { "升级成功。" }, UpdaterDomain.RunIn(site));
                 Assert.Equal(new[] { "b.txt", "b.txt", "c.xml", "d.xml" }, site.Gets.OrderBy(n => n));
                 Assert.Equal("old", File.ReadAllText(site.Path_("a.txt")));
                 Func<string, string> xml = n => { var d = new XmlDocument(); d.Load(site.Path_(n)); return d.DocumentElement.OuterXml; };
-                Assert.Equal("<r><x>1</x><y><w>1</w></y><z>9</z><n>5</n></r>", xml("c.xml"));
-                Assert.Equal("<r><x>1</x><y><w>1</w></y><n>5</n><z>9</z></r>", xml("d.xml"));
+                // 21 keeps the local values, 22 takes the download's; both add what only one side has, whole.
+                Assert.Equal("<r><x>1</x><y><w>1</w></y><n a=\"d\"><m>5</m></n><z a=\"l\"><m>9</m></z></r>", xml("c.xml"));
+                Assert.Equal("<r><x>2</x><y><w>1</w></y><z a=\"l\"><m>9</m></z><n a=\"d\"><m>5</m></n></r>", xml("d.xml"));
                 Assert.Equal("new b", File.ReadAllText(site.Path_("e.txt")));
                 Assert.Equal("new b", File.ReadAllText(site.Path_("f.txt")));
                 Assert.Empty(Directory.GetFiles(site.Dir, "*_1.0.1.0"));

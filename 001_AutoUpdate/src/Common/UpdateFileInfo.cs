@@ -137,8 +137,8 @@ namespace AutoUpdate.Common
                             updateSource.Load(m_NewDownloadFileName);
                             XmlDocument updateDest = new XmlDocument();
                             updateDest.Load(m_LocalFileName);
-                            XMLUpdate(updateSource, updateDest, true);
-                            updateDest.Save(m_LocalFileName);
+                            XMLUpdate(updateDest, updateSource, true);
+                            updateSource.Save(m_LocalFileName);
                             File.Delete(m_NewDownloadFileName);
                         }
                         else
@@ -159,8 +159,8 @@ namespace AutoUpdate.Common
                             updateSource.Load(m_NewDownloadFileName);
                             XmlDocument updateDest = new XmlDocument();
                             updateDest.Load(m_LocalFileName);
-                            XMLUpdate(updateDest, updateSource, true);
-                            updateSource.Save(m_NewDownloadFileName);
+                            XMLUpdate(updateSource, updateDest, true);
+                            updateDest.Save(m_NewDownloadFileName);
                             File.Copy(m_NewDownloadFileName, m_LocalFileName, true);
                             File.Delete(m_NewDownloadFileName);
                         }
@@ -235,13 +235,11 @@ namespace AutoUpdate.Common
                     }
                     if (curDescNodeList.Count < 1)
                     {
-                        // A node missing from the destination is added only when bAdd is true, and
-                        // then as text alone. Attributes and child elements of the source node are
-                        // not copied.
+                        // A node missing from the destination is added, with its attributes and
+                        // children, only when bAdd is true.
                         if (bAdd)
                         {
-                            XmlNode curNewNode = descXmlDoc.CreateElement(curSrcNode.Name);
-                            curNewNode.InnerText = curSrcNodeList[0].InnerText;
+                            XmlNode curNewNode = descXmlDoc.ImportNode(curSrcNodeList[0], true);
                             descXmlDoc.AppendChild(curNewNode);
                         }
                     }
@@ -257,14 +255,13 @@ namespace AutoUpdate.Common
             {
                 if (srcXmlDoc.HasChildNodes)
                 {
-                    // With an empty destination, every source child is appended as a text-only
-                    // element, again only when bAdd is true.
+                    // With an empty destination, every source child is appended whole, again
+                    // only when bAdd is true.
                     if (bAdd)
                     {
                         foreach (XmlNode curSrcNode in srcXmlDoc.SelectNodes("*"))
                         {
-                            XmlNode curNewNode = descXmlDoc.CreateElement(curSrcNode.Name);
-                            curNewNode.InnerText = curSrcNode.InnerText;
+                            XmlNode curNewNode = descXmlDoc.ImportNode(curSrcNode, true);
                             descXmlDoc.AppendChild(curNewNode);
                         }
                     }
@@ -288,7 +285,7 @@ namespace AutoUpdate.Common
             if (descXmlNode.HasChildNodes)
             {
                 // Same rules as XMLUpdate, one level down. Each side may hold only one node per
-                // name, missing nodes are added as text only when bAdd is true, and matched pairs
+                // name, missing nodes are added whole only when bAdd is true, and matched pairs
                 // recurse.
                 foreach (XmlNode curSrcNode in srcXmlNode.SelectNodes("*"))
                 {
@@ -302,8 +299,7 @@ namespace AutoUpdate.Common
                     {
                         if (bAdd)
                         {
-                            XmlNode curNewNode = descXmlDoc.CreateElement(curSrcNode.Name);
-                            curNewNode.InnerText = curSrcNodeList[0].InnerText;
+                            XmlNode curNewNode = descXmlDoc.ImportNode(curSrcNodeList[0], true);
                             descXmlNode.AppendChild(curNewNode);
                         }
                     }
@@ -321,8 +317,7 @@ namespace AutoUpdate.Common
                     {
                         foreach (XmlNode curSrcNode in srcXmlNode.SelectNodes("*"))
                         {
-                            XmlNode curNewNode = descXmlDoc.CreateElement(curSrcNode.Name);
-                            curNewNode.InnerText = curSrcNode.InnerText;
+                            XmlNode curNewNode = descXmlDoc.ImportNode(curSrcNode, true);
                             descXmlNode.AppendChild(curNewNode);
                         }
                     }
