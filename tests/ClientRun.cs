@@ -302,15 +302,20 @@ namespace Tests
         {
             Login("admin", "123456");
             Form main = Main_();
-            Menu(main, "ProgramConfig");
-            Form module = Wait("ProgramConfig");
-            Psql("begin; lock table M_TextFilter; select pg_sleep(5); commit");
+            Menu(main, "CMDLog");
+            Form module = Wait("CMDLog");
+            Psql("begin; lock table T_SendLog; select pg_sleep(5); commit");
             Thread.Sleep(1000);
-            Post(module, () => Field<ToolStripItem>(module, "btnLoadProgram").PerformClick());
+            Click(module, "btn_so");
             Form wait = Wait("Form_Wait");
             Click(wait, "btnStop");
             Thread.Sleep(6000);
             Out("wait closed " + !Ui(main, () => wait.Visible));
+            // a display slower than the search: the wait form gets its window a second after the search starts
+            Ui(main, () => { wait.HandleCreated += (o, e) => Thread.Sleep(1000); return 0; });
+            Click(module, "btn_so");
+            Thread.Sleep(4000);
+            Out("search after stop closed " + !Ui(main, () => wait.Visible));
             Out("windows " + Ui(main, () => string.Join(",", main.MdiChildren.Select(f => f.Name))));
         }
 

@@ -371,6 +371,7 @@ namespace Tests
                 Assert.True(rows[0].IsNull("GPRS_NowTime") && rows[0].IsNull("GPRS_LastTime"));
                 Assert.InRange((DateTime)rows[2]["GPRS_NowTime"], DateTime.Now.AddHours(-3), DateTime.Now);
                 Assert.Equal(new object[] { 1, 1, 1, 0 }, rows.Select(r => r["GPRS_STATE"]));
+                Assert.Equal(new object[] { "在线", "在线", "在线", "脱机" }, Gui.Do(() => Grid(f).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].FormattedValue).ToArray()));
             }
             finally { Gui.Do(() => f.Close()); }
         }

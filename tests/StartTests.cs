@@ -84,7 +84,7 @@ namespace Tests
         [Fact]
         public void StopOnTheWaitFormLeavesTheModuleOpen()
         {
-            Assert.Equal(new[] { "wait closed True", "windows ProgramConfig" }, ClientRun.Start("wait_stop"));
+            Assert.Equal(new[] { "wait closed True", "search after stop closed True", "windows CMDLog" }, ClientRun.Start("wait_stop"));
         }
 
         [Fact]

@@ -342,6 +342,7 @@ namespace TORNEVIO.Bll
             this.colIsCheck.DataPropertyName = "IsCheck";
             this.colIsCheck.FalseValue = "0";
             this.colIsCheck.HeaderText = "";
+            this.colIsCheck.MinimumWidth = 19;
             this.colIsCheck.Name = "colIsCheck";
             this.colIsCheck.ReadOnly = true;
             this.colIsCheck.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;

@@ -1296,6 +1296,7 @@ namespace TORNEVIO.Bll {
 			// 
 			this.txtSrcName.Name = "txtSrcName"; 
 			this.txtSrcName.Size = new System.Drawing.Size(100, 25); 
+			this.txtSrcName.TextBox.MinimumSize = new System.Drawing.Size(52, 0); 
 			// 
 			// btnSearch 
 			// 

@@ -2365,6 +2365,7 @@ namespace TORNEVIO.Bll
             // 
             this.txtSrcName.Name = "txtSrcName";
             this.txtSrcName.Size = new System.Drawing.Size(100, 39);
+            this.txtSrcName.TextBox.MinimumSize = new System.Drawing.Size(52, 0);
             // 
             // btnSearch
             // 

@@ -7,7 +7,7 @@ namespace TORNEVIO.Common
     /// <summary>
     /// 数据交换时的等待窗口（模态，重复使用）
     /// </summary>
-    public partial class Form_Wait : Form
+    public partial class Form_Wait : COM.Control.Base
     {
         #region MemberVariable
         private volatile bool m_IsHandStop = false;
@@ -15,11 +15,12 @@ namespace TORNEVIO.Common
 
         #region PropertyVariable
         /// <summary>
-        /// 用户是否按了停止（每次显示时复位）
+        /// 用户是否按了停止（工作线程启动前复位）
         /// </summary>
         public bool IsHandStop
         {
             get { return m_IsHandStop; }
+            set { m_IsHandStop = value; }
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
 
 namespace TORNEVIO.Common
 {
@@ -50,7 +49,6 @@ namespace TORNEVIO.Common
             btnPrevPage.Click += new EventHandler(btnPrevPage_Click);
             btnNextPage.Click += new EventHandler(btnNextPage_Click);
             btnLastPage.Click += new EventHandler(btnLastPage_Click);
-            dgvSource.CellPainting += new DataGridViewCellPaintingEventHandler(dgvSource_CellPainting);
         }
         #endregion
 
@@ -191,18 +189,6 @@ namespace TORNEVIO.Common
             {
                 LoadPage(AllPage);
             }
-        }
-
-        /// <summary>
-        /// Mono 的复选框单元格只对 bool/CheckState 值画勾：值等于列的 TrueValue（如 int 列的 "1"）时补画勾
-        /// </summary>
-        private void dgvSource_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
-        {
-            DataGridViewCheckBoxColumn column = e.ColumnIndex >= 0 && e.RowIndex >= 0 ? dgvSource.Columns[e.ColumnIndex] as DataGridViewCheckBoxColumn : null;
-            if (column == null || !Equals(column.TrueValue, Convert.ToString(e.Value))) return;
-            e.Paint(e.ClipBounds, e.PaintParts);
-            CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2), CheckBoxState.CheckedNormal);
-            e.Handled = true;
         }
         #endregion
 

@@ -43,9 +43,9 @@ namespace TORNEVIO.Control
             // 
             // lblTitle
             // 
-            this.lblTitle.Location = new System.Drawing.Point(6, 15);
+            this.lblTitle.Location = new System.Drawing.Point(6, 12);
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Size = new System.Drawing.Size(59, 12);
+            this.lblTitle.Size = new System.Drawing.Size(59, 21);
             this.lblTitle.TabIndex = 0;
             this.lblTitle.Text = "Title";
             this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -28,7 +28,7 @@ namespace COM.Library
         }
 
         /// <summary>
-        /// 翻译窗体：标题（键为窗体Name）、控件、工具栏/菜单项和表格列（键为各自的Name）
+        /// 翻译窗体：标题（键为窗体Name）、控件、工具栏/菜单项（含右键菜单）和表格列（键为各自的Name）
         /// </summary>
         public void SetLanguage(Form form, string lang, string langPath)
         {
@@ -72,6 +72,10 @@ namespace COM.Library
                     {
                         control.Text = text;
                     }
+                }
+                if (control.ContextMenuStrip != null)
+                {
+                    SetItems(control.ContextMenuStrip.Items, table);
                 }
                 SetControls(control.Controls, table);
             }
