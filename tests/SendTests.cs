@@ -272,6 +272,8 @@ namespace Tests
             try
             {
                 DataGridView wait = F<DataGridView>(form, "dgvWait");
+                // the test ticks the poll itself: the form's 10 s timer would move rows while a cancel reads the selection
+                Gui.Do(() => F<System.Windows.Forms.Timer>(form, "timDefault").Enabled = false);
                 Click(form, "btnRefresh");
                 Assert.Equal(new[] { 607, 604, 605, 606 }, Ids(wait, "colProgramIDW"));
                 Search(form, 0, "南站");
