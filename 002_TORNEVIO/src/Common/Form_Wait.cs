@@ -45,7 +45,6 @@ namespace TORNEVIO.Common
         private void RegionEvent()
         {
             Load += new EventHandler(Form_Wait_Load);
-            VisibleChanged += new EventHandler(Form_Wait_VisibleChanged);
             btnStop.Click += new EventHandler(btnStop_Click);
         }
         #endregion
@@ -54,14 +53,6 @@ namespace TORNEVIO.Common
         private void Form_Wait_Load(object sender, EventArgs e)
         {
             new LangHelper().SetLanguage(this, COM.Control.Base.AppLang, COM.Control.Base.LangPath);
-        }
-
-        private void Form_Wait_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible)
-            {
-                m_IsHandStop = false;
-            }
         }
 
         private void btnStop_Click(object sender, EventArgs e)
