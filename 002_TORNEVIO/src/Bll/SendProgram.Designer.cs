@@ -182,6 +182,7 @@ namespace TORNEVIO.Bll
             // 
             this.txtName.Name = "txtName";
             this.txtName.Size = new System.Drawing.Size(196, 39);
+            this.txtName.TextBox.MinimumSize = new System.Drawing.Size(52, 0);
             // 
             // btnSearch
             // 
