@@ -169,7 +169,7 @@ namespace AutoUpdate.Common
                     {
                         XmlNode remoteMsgNode = XmlRemoteDoc.SelectSingleNode("UpdateInfo/Message");
                         XmlNode localMsgNode = XmlLocalDoc.SelectSingleNode("UpdateInfo/Message");
-                        if (remoteMsgNode.InnerText != string.Empty && m_ShowUpdateMessage != null)
+                        if (remoteMsgNode != null && remoteMsgNode.InnerText != string.Empty && m_ShowUpdateMessage != null)
                         {
                             if (localMsgNode != null)
                             {
@@ -533,6 +533,7 @@ namespace AutoUpdate.Common
             {
                 st_Stream = System.IO.File.OpenWrite(strFileName);
                 startfilelij = st_Stream.Length;
+                st_Stream.Seek(0, SeekOrigin.End);
                 if (httpFileLength == startfilelij)
                 {
                     ret = true;
@@ -584,7 +585,7 @@ namespace AutoUpdate.Common
                             hasError = true;
                         }
                         int showcount = 0;
-                        while (!hasError && (i_Reader > 0 || m_IsDoing))
+                        while (!hasError && i_Reader > 0)
                         {
                             st_Stream.Write(bt_Reader, 0, i_Reader);
                             st_Stream.Flush();
@@ -639,7 +640,7 @@ namespace AutoUpdate.Common
                 m_ErrorStr = e.Message;
                 st_Stream.Close();
                 ret = false;
-
+                throw;
             }
             return ret;
         }
@@ -725,28 +726,28 @@ namespace AutoUpdate.Common
             {
                 try
                 {
-                    string sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_NAME"].ToString();
+                    string sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_NAME"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.APPLICATION_NAME = sValue;
                     }
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_FILE"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_FILE"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.APPLICATION_FILE = sValue;
                         AutoUpdate.APPLICATION_CONFIGFILE = AutoUpdate.APPLICATION_FILE + ".config";
                     }
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_UPDATEFILE"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_UPDATEFILE"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.APPLICATION_UPDATEFILE = sValue;
                     }
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["MAIN_FILE"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["MAIN_FILE"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.MAIN_FILE = sValue;
                     }
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["DOWNLOAD_URL"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["DOWNLOAD_URL"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         if (sValue.EndsWith("/"))
