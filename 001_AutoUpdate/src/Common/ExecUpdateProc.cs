@@ -242,9 +242,14 @@ namespace AutoUpdate.Common
             }
             catch (Exception exp)
             {
-                // Errors are only recorded as a message and are not shown; the program then keeps
-                // running.
+                // Errors are recorded; while the window is still there (not closed by a cancel)
+                // they are shown to the user, and the program then exits.
                 m_LastErrorStr = exp.Message;
+                if (!(exp is ThreadAbortException) && m_MainForm.IsHandleCreated)
+                {
+                    ThreadCanUpdateMessage(exp.Message, String.Empty, AUTOUPDATE_MSG_INFOTYPE.MESSAGE);
+                    m_MainForm.Invoke(new SelfExitApplication(ExitApplicaton), null);
+                }
             }
             finally
             {
@@ -281,7 +286,7 @@ namespace AutoUpdate.Common
                 m_UpdateForm.pBarProgress.Value = (int)Math.Round(percent);
                 //显示升级
                 if (!m_UpdateForm.Visible)
-                    m_UpdateForm.ShowDialog();
+                    m_UpdateForm.Show();
                 // Cancel is disabled once files are being replaced, and enabled only while
                 // downloading or initialising.
                 if (MsgType == AUTOUPDATE_MSG_INFOTYPE.UPDATE_ING)
