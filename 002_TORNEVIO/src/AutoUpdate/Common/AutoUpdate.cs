@@ -186,7 +186,7 @@ namespace AutoUpdate.Common
                     XmlNode rMessageNode = XmlRemoteDoc.SelectSingleNode("UpdateInfo/Message");
                     XmlNode lMessageNode = XmlLocalDoc.SelectSingleNode("UpdateInfo/Message");
                     
-                    if (rMessageNode.InnerText != string.Empty && m_ShowUpdateMessage != null)
+                    if (rMessageNode != null && rMessageNode.InnerText != string.Empty && m_ShowUpdateMessage != null)
                     {
                         if (lMessageNode != null)
                         {
@@ -736,6 +736,7 @@ namespace AutoUpdate.Common
                 m_ErrorStr = eErr.Message;
                 myFile.Close();
                 bFlag = false;
+                throw;
             }
             return bFlag;
         }
@@ -888,32 +889,32 @@ namespace AutoUpdate.Common
             {
                 try
                 {
-                    string sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_NAME"].ToString();
+                    string sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_NAME"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.APPLICATION_NAME = sValue;
                     }
 
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_FILE"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_FILE"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.APPLICATION_FILE = sValue;
                         AutoUpdate.APPLICATION_CONFIGFILE = AutoUpdate.APPLICATION_FILE + ".config"; 
                     }
 
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_UPDATEFILE"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["APPLICATION_UPDATEFILE"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.APPLICATION_UPDATEFILE = sValue;
                     }
 
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["MAIN_FILE"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["MAIN_FILE"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         AutoUpdate.MAIN_FILE = sValue;
                     }
 
-                    sValue = System.Configuration.ConfigurationManager.AppSettings["DOWNLOAD_URL"].ToString();
+                    sValue = System.Configuration.ConfigurationManager.AppSettings["DOWNLOAD_URL"] ?? string.Empty;
                     if (sValue != string.Empty && sValue.Length >= 1)
                     {
                         if (sValue.EndsWith("/"))
