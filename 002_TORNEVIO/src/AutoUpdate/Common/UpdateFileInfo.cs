@@ -87,7 +87,8 @@ namespace AutoUpdate.Common
                             XmlSrcDoc.Load(m_NewDownloadFileName);
                             XmlDocument XmlDescDoc = new XmlDocument();
                             XmlDescDoc.Load(m_LocalFileName);
-                            XMLUpdate(XmlSrcDoc, XmlDescDoc, true);
+                            XMLUpdate(XmlDescDoc, XmlSrcDoc, true);
+                            XmlSrcDoc.Save(m_LocalFileName);
                             File.Delete(m_NewDownloadFileName);
                         }
                         else
@@ -104,7 +105,8 @@ namespace AutoUpdate.Common
                             XmlSrcDoc.Load(m_NewDownloadFileName);
                             XmlDocument XmlDescDoc = new XmlDocument();
                             XmlDescDoc.Load(m_LocalFileName);
-                            XMLUpdate(XmlDescDoc, XmlSrcDoc, false);
+                            XMLUpdate(XmlSrcDoc, XmlDescDoc, true);
+                            XmlDescDoc.Save(m_NewDownloadFileName);
                             File.Copy(m_NewDownloadFileName, m_LocalFileName, true);
                             File.Delete(m_NewDownloadFileName);
                         }
@@ -133,6 +135,10 @@ namespace AutoUpdate.Common
             {
                 foreach (XmlNode srcXmlNode in srcXmlDoc.ChildNodes)
                 {
+                    if (srcXmlNode.NodeType != XmlNodeType.Element)
+                    {
+                        continue;
+                    }
                     XmlNodeList descXmlNodes = descXmlDoc.SelectNodes(srcXmlNode.Name);
                     XmlNodeList srcXmlNodes = srcXmlDoc.SelectNodes(srcXmlNode.Name);
 
@@ -174,13 +180,20 @@ namespace AutoUpdate.Common
 
         private void XmlNodeUpdate(XmlNode srcXmlNode, XmlNode descXmlNode, XmlDocument descXmlDoc, bool bAdd)
         {
-            descXmlNode.InnerText = srcXmlNode.InnerText;
+            if (srcXmlNode.SelectSingleNode("*") == null)
+            {
+                descXmlNode.InnerText = srcXmlNode.InnerText;
+            }
 
             if (descXmlNode.HasChildNodes)
             {
                 //有子结点
                 foreach (XmlNode srcChildXmlNode in srcXmlNode.ChildNodes)
                 {
+                    if (srcChildXmlNode.NodeType != XmlNodeType.Element)
+                    {
+                        continue;
+                    }
                     XmlNodeList descXmlNodes = descXmlNode.SelectNodes(srcChildXmlNode.Name);
                     XmlNodeList srcXmlNodes = srcXmlNode.SelectNodes(srcChildXmlNode.Name);
 
