@@ -520,6 +520,10 @@ namespace TORNEVIO.Bll
                 {
                     (this.Tag as TORNEVIO.Control.fProgress).Close();
                 }
+                else if (e.Error != null)
+                {
+                    MessageBox.Show(this, e.Error.Message);
+                }
                 else if(this.Tag.Equals(this.btnAuditSingle))
                 {
                     for (int index = this.dgvAudit.SelectedRows.Count; index > 0; index--)
@@ -612,11 +616,12 @@ namespace TORNEVIO.Bll
 
         private void btnNext_Click(object sender, EventArgs e)
         {
+            _Screen.RemoveAll(r => r.DataGridView == null);
             if (_Screen.Count == 0)
             {
                 return;
             }
-            if (_Index == _Screen.Count)
+            if (_Index >= _Screen.Count)
             {
                 _Index = 0;
             }
