@@ -737,9 +737,9 @@ namespace TORNEVIO.Bll
             {
                 return;
             }
-            // Expects _dtView to already hold at least one row, filled by LoadData. The whole
+            // Edits the last row filled by LoadData, or a new row when the table is empty. The whole
             // table, with this edited last row, is sent back by ref.
-            TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow row0 = _dtView.Rows[_dtView.Rows.Count - 1] as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow;
+            TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow row0 = _dtView.Rows.Count > 0 ? _dtView.Rows[_dtView.Rows.Count - 1] as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow : _dtView.NewRow() as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow;
             row0.rule_height = Convert.ToInt32(this.numHeight.Value);
             // The read-only help text is stored with the rule as its mark.
             row0.rule_mark = this.txtInfo.Text;
@@ -756,9 +756,13 @@ namespace TORNEVIO.Bll
             row0.rule_style2 = (int)this.cmbStyleB.SelectedValue;
             row0.rule_speed2 = (int)this.cmbSpeedB.SelectedValue;
             row0.rule_stay2 = (int)this.cmbStepB.SelectedValue;
-            // Only a negative state is reported here.
+            if (row0.RowState == System.Data.DataRowState.Detached)
+            {
+                _dtView.Rows.Add(row0);
+            }
+            // Only a state above zero counts as success; zero, a negative value and null are reported.
             int? state = _client.AutoConfigSetAutoFitRule(COM.Control.Base.UserID, COM.Control.Base.UserPWD, ref _dtView);
-            if (state < 0)
+            if (!(state > 0))
             {
                 ExeStateError(state);
             }
