@@ -674,14 +674,17 @@ namespace TORNEVIO.Bll
                 TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleDataTable m_AutoFitRuleTable = new TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleDataTable();
                 m_AutoFitRuleTable.Load(dsTemp.Tables[0].CreateDataReader());
                 dsTemp.Dispose();
-                TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow row = m_AutoFitRuleTable.Rows[m_AutoFitRuleTable.Rows.Count-1] as TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow;
-                AutotextFit(row.rule_font,row.rule_height,row.rule_color,row.rule_fontbold
-                ,row.rule_fontitalic,row.rule_fontunderline,row.rule_style1,row.rule_speed1
-                ,row.rule_stay1,row.rule_style2,row.rule_speed2,row.rule_stay2);
-                DymaticAutotextFit(row.rule_font,row.rule_height,row.rule_color,row.rule_fontbold
-                ,row.rule_fontitalic,row.rule_fontunderline,row.rule_style1,row.rule_speed1
-                ,row.rule_stay1,row.rule_style2,row.rule_speed2,row.rule_stay2);
-                IsFitDll = true;
+                if (m_AutoFitRuleTable.Rows.Count > 0)
+                {
+                    TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow row = m_AutoFitRuleTable.Rows[m_AutoFitRuleTable.Rows.Count-1] as TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow;
+                    AutotextFit(row.rule_font,row.rule_height,row.rule_color,row.rule_fontbold
+                    ,row.rule_fontitalic,row.rule_fontunderline,row.rule_style1,row.rule_speed1
+                    ,row.rule_stay1,row.rule_style2,row.rule_speed2,row.rule_stay2);
+                    DymaticAutotextFit(row.rule_font,row.rule_height,row.rule_color,row.rule_fontbold
+                    ,row.rule_fontitalic,row.rule_fontunderline,row.rule_style1,row.rule_speed1
+                    ,row.rule_stay1,row.rule_style2,row.rule_speed2,row.rule_stay2);
+                    IsFitDll = true;
+                }
             }
             dsTemp = temp.ExceSQLPage(sInSql, nStartRowNO, nRowCount, ref strErrorInfo);
             if (dsTemp == null)
