@@ -512,6 +512,12 @@ namespace TORNEVIO.Bll
                 _Index = 0;
             }
 
+            if (_Screen[_Index].Index < 0 || _Screen[_Index].DataGridView != dgvScreenList)
+            {
+                this.btnNext.Enabled = false;
+                return;
+            }
+
             for (int i = 0; i < dgvScreenList.Rows.Count; i++)
             {
                 dgvScreenList.Rows[i].Selected = false;
