@@ -446,14 +446,10 @@ namespace TORNEVIO.Bll {
 				} 
 				this.cmbAuditState.SelectedValue = this._auditState; 
 				GetTextFilter(this._strFilter); 
-				if(this._dtAuto==null) { 
-					return; 
+				if(this._dtAuto!=null && this._dtAuto.Rows.Count>0) { 
+					TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow dr=this._dtAuto.Rows[this._dtAuto.Rows.Count-1] as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow; 
+					SetAutotextFit(dr.rule_font,dr.rule_height,dr.rule_color,dr.rule_fontbold,dr.rule_fontitalic,dr.rule_fontunderline,dr.rule_style1,dr.rule_speed1,dr.rule_stay1,dr.rule_style2,dr.rule_speed2,dr.rule_stay2); 
 				} 
-				if(this._dtAuto.Rows.Count<=0) { 
-					return; 
-				} 
-				TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow dr=this._dtAuto.Rows[this._dtAuto.Rows.Count-1] as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow; 
-				SetAutotextFit(dr.rule_font,dr.rule_height,dr.rule_color,dr.rule_fontbold,dr.rule_fontitalic,dr.rule_fontunderline,dr.rule_style1,dr.rule_speed1,dr.rule_stay1,dr.rule_style2,dr.rule_speed2,dr.rule_stay2); 
 			} 
 			FormatEidtControl(); 
 
@@ -767,7 +763,7 @@ namespace TORNEVIO.Bll {
 			if(result != DialogResult.Yes) { 
 				return; 
 			} 
-			btnClear_Click(sender, e);
+			btnClear_Click(this.btnClear, e);
 			System.ComponentModel.BackgroundWorker backgroundWorker = new System.ComponentModel.BackgroundWorker(); 
 			FormatRunObject(ref backgroundWorker, true, true); 
 			base.Tag = sender; 
@@ -1013,6 +1009,14 @@ namespace TORNEVIO.Bll {
 		/// 在完成后台操作时执行操作。 
 		/// </summary> 
 		private void BackgroundWorkerObject_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) { 
+			if(e.Error != null) { 
+				if(base.Tag is TORNEVIO.Control.fProgress) { 
+					(base.Tag as TORNEVIO.Control.fProgress).Close(); 
+				} 
+				base.Tag = null; 
+				MessageBox.Show(e.Error.Message); 
+				return; 
+			} 
 			if(base.Tag != null) { 
 				if(base.Tag is TORNEVIO.Control.fProgress) { 
 					this.LoadCompleted(); 
