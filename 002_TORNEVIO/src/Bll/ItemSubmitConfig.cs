@@ -1537,6 +1537,16 @@ namespace TORNEVIO.Bll
         {
             if (this.Tag != null)
             {
+                // A failed or cancelled run only closes its progress window; nothing is applied.
+                if (e.Error != null || e.Cancelled)
+                {
+                    if (this.Tag is TORNEVIO.Control.fProgress)
+                    {
+                        (this.Tag as TORNEVIO.Control.fProgress).Close();
+                    }
+                    this.Tag = null;
+                    return;
+                }
                 if (this.Tag is TORNEVIO.Control.fProgress)
                 {
                     this.LoadCompleted();
@@ -1609,14 +1619,15 @@ namespace TORNEVIO.Bll
             {
                 (this.Tag as TORNEVIO.Control.fProgress).Close();
                 // Filter and auto-fit settings are passed to the editor after each load. A missing
-                // rule table skips the auto-fit settings and also the editor refresh below.
+                // rule table skips the auto-fit settings.
                 GetTextFilter(this._strFilter);
-                if (this._dtAuto == null) { return; }
-                if (this._dtAuto.Rows.Count <= 0) { return; }
-                // Only the last rule row is applied.
-                TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow autoRow = this._dtAuto.Rows[this._dtAuto.Rows.Count - 1] as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow;
-                SetAutotextFit(autoRow.rule_font, autoRow.rule_height, autoRow.rule_color, autoRow.rule_fontbold, autoRow.rule_fontitalic, autoRow.rule_fontunderline,
-                    autoRow.rule_style1, autoRow.rule_speed1, autoRow.rule_stay1, autoRow.rule_style2, autoRow.rule_speed2, autoRow.rule_stay2);
+                if (this._dtAuto != null && this._dtAuto.Rows.Count > 0)
+                {
+                    // Only the last rule row is applied.
+                    TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow autoRow = this._dtAuto.Rows[this._dtAuto.Rows.Count - 1] as TORNEVIO.BllService.M_AutoFitRule.M_AutoFitRuleRow;
+                    SetAutotextFit(autoRow.rule_font, autoRow.rule_height, autoRow.rule_color, autoRow.rule_fontbold, autoRow.rule_fontitalic, autoRow.rule_fontunderline,
+                        autoRow.rule_style1, autoRow.rule_speed1, autoRow.rule_stay1, autoRow.rule_style2, autoRow.rule_speed2, autoRow.rule_stay2);
+                }
             }
             // Puts the selected program's package back into the editor and unlocks the controls.
             this.FormatEidtControl();
@@ -2087,9 +2098,9 @@ namespace TORNEVIO.Bll
         /// </summary>
         private void GroupNext()
         {
-            if (this._Group.Count == 0) { return; }
+            if (this._Group == null || this._Group.Count == 0) { return; }
             // Wraps back to the first hit after the last one.
-            if (this._Index == this._Group.Count)
+            if (this._Index >= this._Group.Count)
             {
                 this._Index = 0;
             }
@@ -2108,9 +2119,9 @@ namespace TORNEVIO.Bll
 
         private void ScreenNext()
         {
-            if (this._Screen.Count == 0) { return; }
+            if (this._Screen == null || this._Screen.Count == 0) { return; }
             // Wraps back to the first hit after the last one.
-            if (this._Index == this._Screen.Count)
+            if (this._Index >= this._Screen.Count)
             {
                 this._Index = 0;
             }
@@ -2119,6 +2130,13 @@ namespace TORNEVIO.Bll
                 this.dgvScreen.Rows[i].Selected = false;
             }
             int index = this._Screen[this._Index].Index;
+            if (this._Screen[this._Index].DataGridView == null)
+            {
+                // The row is no longer in the grid, so the hit is dropped.
+                this._Screen.RemoveAt(this._Index);
+                this.ScreenNext();
+                return;
+            }
             this.dgvScreen.Rows[index].Selected = true;
             this.dgvScreen.FirstDisplayedScrollingRowIndex = index;
             this._Index++;
