@@ -2263,6 +2263,14 @@ namespace TORNEVIO.Bll
         #region BackgroundWorkerObject_RunWorkerCompleted
         private void BackgroundWorkerObject_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                if (Tag is fProgress)
+                    (Tag as fProgress).Close();
+                Tag = null;
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             if (Tag != null)
             {
                 if (Tag is fProgress)
@@ -2312,11 +2320,12 @@ namespace TORNEVIO.Bll
             {
                 (Tag as fProgress).Close();
                 GetTextFilter(_strFilter);
-                if (_dtAuto == null) return;
-                if (_dtAuto.Rows.Count <= 0) return;
-                M_AutoFitRule.M_AutoFitRuleRow drAutoRule = _dtAuto.Rows[_dtAuto.Rows.Count - 1] as M_AutoFitRule.M_AutoFitRuleRow;
-                SetAutotextFit(drAutoRule.rule_font, drAutoRule.rule_height, drAutoRule.rule_color, drAutoRule.rule_fontbold, drAutoRule.rule_fontitalic,
-                    drAutoRule.rule_fontunderline, drAutoRule.rule_style1, drAutoRule.rule_speed1, drAutoRule.rule_stay1, drAutoRule.rule_style2, drAutoRule.rule_speed2, drAutoRule.rule_stay2);
+                if (_dtAuto != null && _dtAuto.Rows.Count > 0)
+                {
+                    M_AutoFitRule.M_AutoFitRuleRow drAutoRule = _dtAuto.Rows[_dtAuto.Rows.Count - 1] as M_AutoFitRule.M_AutoFitRuleRow;
+                    SetAutotextFit(drAutoRule.rule_font, drAutoRule.rule_height, drAutoRule.rule_color, drAutoRule.rule_fontbold, drAutoRule.rule_fontitalic,
+                        drAutoRule.rule_fontunderline, drAutoRule.rule_style1, drAutoRule.rule_speed1, drAutoRule.rule_stay1, drAutoRule.rule_style2, drAutoRule.rule_speed2, drAutoRule.rule_stay2);
+                }
             }
             FormatEidtControl();
         }
@@ -2748,8 +2757,8 @@ namespace TORNEVIO.Bll
         #region GroupNext
         private void GroupNext()
         {
-            if (_Group.Count == 0) return;
-            if (_Index == _Group.Count)
+            if (_Group == null || _Group.Count == 0) return;
+            if (_Index >= _Group.Count)
                 _Index = 0;
             if (_Group[_Index].Level == 0)
                 trvType.CollapseAll();
@@ -2765,8 +2774,10 @@ namespace TORNEVIO.Bll
         #region ScreenNext
         private void ScreenNext()
         {
+            if (_Screen == null) return;
+            _Screen.RemoveAll(r => r.DataGridView == null);
             if (_Screen.Count == 0) return;
-            if (_Index == _Screen.Count)
+            if (_Index >= _Screen.Count)
                 _Index = 0;
             for (int i = 0; i < dgvScreen.Rows.Count; i++)
             {
