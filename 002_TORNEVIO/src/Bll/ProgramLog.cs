@@ -515,12 +515,15 @@ namespace TORNEVIO.Bll
                 TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleDataTable dtAutoFit = new TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleDataTable();
                 dtAutoFit.Load(dsInset.Tables[0].CreateDataReader());
                 dsInset.Dispose();
-                TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow dr = dtAutoFit.Rows[dtAutoFit.Rows.Count - 1] as TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow;
-                AutotextFit(dr.rule_font, dr.rule_height, dr.rule_color, dr.rule_fontbold, dr.rule_fontitalic, dr.rule_fontunderline,
-                    dr.rule_style1, dr.rule_speed1, dr.rule_stay1, dr.rule_style2, dr.rule_speed2, dr.rule_stay2);
-                DymaticAutotextFit(dr.rule_font, dr.rule_height, dr.rule_color, dr.rule_fontbold, dr.rule_fontitalic, dr.rule_fontunderline,
-                    dr.rule_style1, dr.rule_speed1, dr.rule_stay1, dr.rule_style2, dr.rule_speed2, dr.rule_stay2);
-                IsFitDll = true;
+                if (dtAutoFit.Rows.Count > 0)
+                {
+                    TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow dr = dtAutoFit.Rows[dtAutoFit.Rows.Count - 1] as TORNEVIO.SendService.M_AutoFitRule.M_AutoFitRuleRow;
+                    AutotextFit(dr.rule_font, dr.rule_height, dr.rule_color, dr.rule_fontbold, dr.rule_fontitalic, dr.rule_fontunderline,
+                        dr.rule_style1, dr.rule_speed1, dr.rule_stay1, dr.rule_style2, dr.rule_speed2, dr.rule_stay2);
+                    DymaticAutotextFit(dr.rule_font, dr.rule_height, dr.rule_color, dr.rule_fontbold, dr.rule_fontitalic, dr.rule_fontunderline,
+                        dr.rule_style1, dr.rule_speed1, dr.rule_stay1, dr.rule_style2, dr.rule_speed2, dr.rule_stay2);
+                    IsFitDll = true;
+                }
             }
 
             dsInset = service.ExceSQLPage(sInSql, nStartRowNO, nRowCount, ref str_err);
