@@ -371,7 +371,7 @@ namespace TORNEVIO.Bll
         /// <param name="e"></param>
         private void dgvScreenList_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dgvScreenList.Rows.Count <= 0)
+            if (dgvScreenList.Rows.Count <= 0 || e.ColumnIndex < 0)
             {
                 return;
             }
