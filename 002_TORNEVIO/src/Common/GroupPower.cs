@@ -273,7 +273,7 @@ namespace TORNEVIO.Common
                 }
                 if (this.Flag == 0)
                 {
-                    CurTopNode.NodeFont = new System.Drawing.Font(CurTopNode.NodeFont, System.Drawing.FontStyle.Italic);
+                    CurTopNode.NodeFont = new System.Drawing.Font(CurTopNode.NodeFont ?? nTV.Font, System.Drawing.FontStyle.Italic);
                     CurTopNode.ForeColor = System.Drawing.Color.Red;
                     tmpStr += "(已冻结)";
                 }
