@@ -136,7 +136,17 @@ namespace TORNEVIO.Common
             finally
             {
                 //异步
+                WaitDialogShown();
                 m_FrmWait.BeginInvoke(new DgProc(m_FrmWait.Close));
+            }
+        }
+
+        //等待阻断窗体显示或用户已停止
+        private void WaitDialogShown()
+        {
+            while (!m_FrmWait.Visible && !m_FrmWait.IsHandStop)
+            {
+                Thread.Sleep(10);
             }
         }
 
@@ -159,6 +169,7 @@ namespace TORNEVIO.Common
                     }
 
                     //回调方法
+                    WaitDialogShown();
                     m_FrmWait.BeginInvoke(new DgCompleteProc(this.m_OnCompleteProc), (DataTable)m_OutParam);
                 }
                 catch (Exception ex)
@@ -169,6 +180,7 @@ namespace TORNEVIO.Common
             finally
             {
                 //异步
+                WaitDialogShown();
                 m_FrmWait.BeginInvoke(new DgProc(m_FrmWait.Close));
             }
         }
