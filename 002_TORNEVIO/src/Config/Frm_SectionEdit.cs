@@ -215,8 +215,10 @@ namespace TORNEVIO.Config
 
         private void bt_Save_Click(object sender, System.EventArgs e)
         {
-            int SectionID_Start = int.Parse(tB_SectionID_Start.Text.Trim());
-            int SectionID_End = int.Parse(tB_SectionID_End.Text.Trim());
+            int SectionID_Start;
+            int SectionID_End;
+            int.TryParse(tB_SectionID_Start.Text.Trim(), out SectionID_Start);
+            int.TryParse(tB_SectionID_End.Text.Trim(), out SectionID_End);
             if (SectionID_Start < 1)
             {
                 MessageBox.Show("节目位置起号必需是大于等于1的整数。");
