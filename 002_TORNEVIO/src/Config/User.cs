@@ -630,7 +630,7 @@ namespace TORNEVIO.Config
                 if (state >= 0 && state != null)
                 {
                     //1)用户数据
-                    if(_dtRole.Rows.Count > 0)
+                    if(userRow != null)
                     {                        
                         SetEditArea(userRow);
                     }
