@@ -733,12 +733,15 @@ namespace TORNEVIO.Default
                         if (form == null)
                         {
                             PropertyInfo propertyInfo = null;
-                            // The child must expose a public WinObject property; the shared
-                            // WinHelper passed in is how children raise Activate and Logout back
+                            // A child exposing a public WinObject property gets the shared
+                            // WinHelper, which is how children raise Activate and Logout back
                             // to this form.
                             propertyInfo = type.GetProperty("WinObject"); //反射type类型的属性
                             form = obj as Form;
-                            propertyInfo.SetValue(form, WinObject, null); //通过反射属性，设置属性值
+                            if (propertyInfo != null)
+                            {
+                                propertyInfo.SetValue(form, WinObject, null); //通过反射属性，设置属性值
+                            }
                         }
                         form.MdiParent = this;
                         // The form Name is set to the menu ID so MenuWindow_Click and
