@@ -915,6 +915,10 @@ namespace TORNEVIO.Bll
                 {
                     (this.Tag as TORNEVIO.Control.fProgress).Close();
                 }
+                else if (e.Error != null)
+                {
+                    MessageBox.Show(this, e.Error.Message);
+                }
                 else if (this.Tag.Equals(btnSendSingle))
                 {
                     int count = this.dgvWait.SelectedRows.Count;
@@ -1294,11 +1298,12 @@ namespace TORNEVIO.Bll
         /// </summary>
         void btnNext_Click(object sender, EventArgs e)
         {
+            _Screen.RemoveAll(r => r.DataGridView == null);
             if (_Screen.Count == 0)
             {
                 return;
             }
-            if (_Index == _Screen.Count)
+            if (_Index >= _Screen.Count)
             {
                 _Index = 0;
             }
