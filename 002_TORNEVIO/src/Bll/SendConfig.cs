@@ -1138,6 +1138,10 @@ namespace TORNEVIO.Bll
                 {
                     (this.Tag as TORNEVIO.Control.fProgress).Close();
                 }
+                else if (e.Error != null)
+                {
+                    MessageBox.Show(this, e.Error.Message);
+                }
                 else if (this.Tag.Equals(this.btnSendSingle))
                 {
                     // Rows are removed one at a time from the head of SelectedRows because
@@ -1300,6 +1304,8 @@ namespace TORNEVIO.Bll
         }
         private void btnNext_Click(object sender, EventArgs e)
         {
+            // Matches whose rows have left the grid (reload, send, cancel) are dropped.
+            this._Screen.RemoveAll(r => r.DataGridView == null);
             if (this._Screen.Count == 0)
             {
                 return;
@@ -1307,7 +1313,7 @@ namespace TORNEVIO.Bll
 
             // _Index wraps to 0 after the last match. With 3 matches the order is 0, 1, 2, 0, and
             // so on.
-            if (this._Index == this._Screen.Count)
+            if (this._Index >= this._Screen.Count)
             {
                 this._Index = 0;
             }
@@ -1317,9 +1323,7 @@ namespace TORNEVIO.Bll
                 this.dgvWait.Rows[i].Selected = false;
             }
 
-            // Stored rows are used by their current Index. This assumes the grid has not been
-            // reloaded or rows removed since the search, which would make Index -1 or point to
-            // another row.
+            // Stored rows are used by their current Index.
             int index = this._Screen[this._Index].Index;
             this.dgvWait.Rows[index].Selected = true;
             this.dgvWait.FirstDisplayedScrollingRowIndex = index;
