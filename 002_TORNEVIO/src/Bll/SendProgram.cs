@@ -499,12 +499,13 @@ namespace TORNEVIO.Bll
         private void btnNext_Click(object sender, EventArgs e)
         {
             // Next is disabled until a search finds something, so _Screen is set before this runs.
+            this._Screen.RemoveAll(r => r.DataGridView == null);
             if (this._Screen.Count == 0)
             {
                 return;
             }
             // When every hit has been shown, the index wraps to 0, cycling through matches.
-            if (this._Index == this._Screen.Count)
+            if (this._Index >= this._Screen.Count)
             {
                 this._Index = 0;
             }
