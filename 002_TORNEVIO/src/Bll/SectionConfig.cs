@@ -777,7 +777,7 @@ namespace TORNEVIO.Bll
 
         private void dgvScreenList_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dgvScreenList.SelectedRows.Count <= 0) { return; }
+            if (dgvScreenList.SelectedRows.Count <= 0 || e.ColumnIndex < 0) { return; }
 
             if (dgvScreenList.Columns[e.ColumnIndex].Equals(colSubmitUser))
             {
