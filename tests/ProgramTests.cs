@@ -317,8 +317,15 @@ namespace Tests
         {
             Open("ItemSubmitConfig", f =>
             {
-                Click(f, "btnLoadProgram");
-                Select(f, "广告", "促销广告");  // Add is enabled once a program is open
+                // without an auto-fit rule too
+                Sql("create table KeepRule as select * from M_AutoFitRule; delete from M_AutoFitRule");
+                try
+                {
+                    Click(f, "btnLoadProgram");
+                    Select(f, "广告", "促销广告");  // Add is enabled once a program is open
+                    Assert.True(On(f, "btnUpdProgram"));
+                }
+                finally { Sql("insert into M_AutoFitRule select * from KeepRule; drop table KeepRule"); }
                 When<RuleDialog>(d => { F<TextBox>(d, "txtName").Text = "新节目"; F<ComboBox>(d, "cmbType").Text = "广告"; Click(d, "btnYes"); });
                 Click(f, "btnAddProgram");
                 Assert.Contains("新节目", Texts(f, "广告"));
@@ -568,6 +575,9 @@ namespace Tests
                 var hits = new List<string> { Selected(f) };
                 for (int i = 0; i < 2; i++) { Click(f, "btnNext"); hits.Add(Selected(f)); }
                 Assert.Equal(new[] { "促销广告", "广告", "促销广告" }, hits);
+                Set(f, "cmbType", 1);        // no screen search yet: Next finds nothing
+                Click(f, "btnNext");
+                Assert.Equal("促销广告", Selected(f));
             });
             Open("ProgramConfig", f =>
             {
@@ -581,6 +591,9 @@ namespace Tests
                 Click(f, "btnNext");
                 Click(f, "btnNext");
                 Assert.Equal(new[] { "站台屏-3:0" }, Gui.Do(() => grid.SelectedRows.Cast<DataGridViewRow>().Select(Row).ToArray()));
+                Set(f, "cmbType", 0);        // no group search yet: Next finds nothing
+                Click(f, "btnNext");
+                Assert.Equal("早间新闻", Selected(f));
             });
         }
 
