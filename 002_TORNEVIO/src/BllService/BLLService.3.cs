@@ -57,13 +57,13 @@ namespace TORNEVIO.BllService {
         }
 
         private void OnTerminalConfigSetScreenUserOperationCompleted(object arg) {
-            // Nothing is raised when q is null, so the result and any Error carried in invokeArgs
+            // Nothing is raised when terminalConfigSetScreenUserCompleted is null, so the result and any Error carried in invokeArgs
             // are dropped without notice.
-            if ((this.q != null)) {
+            if ((this.terminalConfigSetScreenUserCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // invokeArgs.Results uses the same layout as the synchronous results array: index
                 // 0 is the return value, and the ref values follow.
-                this.q(this, new TerminalConfigSetScreenUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.terminalConfigSetScreenUserCompleted(this, new TerminalConfigSetScreenUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -110,9 +110,9 @@ namespace TORNEVIO.BllService {
         
         private void OnSectionConfigGetDataOperationCompleted(object arg) {
             // When s is null the completion is discarded, including any Error.
-            if ((this.s != null)) {
+            if ((this.sectionConfigGetDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.s(this, new SectionConfigGetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.sectionConfigGetDataCompleted(this, new SectionConfigGetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -157,9 +157,9 @@ namespace TORNEVIO.BllService {
         
         private void OnSectionConfigGetDataGroupOperationCompleted(object arg) {
             // When u is null the completion is discarded.
-            if ((this.u != null)) {
+            if ((this.sectionConfigGetDataGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.u(this, new SectionConfigGetDataGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.sectionConfigGetDataGroupCompleted(this, new SectionConfigGetDataGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -200,9 +200,9 @@ namespace TORNEVIO.BllService {
         
         private void OnSectionConfigGetScreenInfoByScreenOperationCompleted(object arg) {
             // When v is null the completion is discarded.
-            if ((this.v != null)) {
+            if ((this.sectionConfigGetScreenInfoByScreenCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.v(this, new SectionConfigGetScreenInfoByScreenCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.sectionConfigGetScreenInfoByScreenCompleted(this, new SectionConfigGetScreenInfoByScreenCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -244,9 +244,9 @@ namespace TORNEVIO.BllService {
         
         private void OnSectionConfigGetScreenInfoByGroupOperationCompleted(object arg) {
             // When w is null the completion is discarded.
-            if ((this.w != null)) {
+            if ((this.sectionConfigGetScreenInfoByGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.w(this, new SectionConfigGetScreenInfoByGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.sectionConfigGetScreenInfoByGroupCompleted(this, new SectionConfigGetScreenInfoByGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -290,9 +290,9 @@ namespace TORNEVIO.BllService {
         
         private void OnSectionConfigSetDataByGroupOperationCompleted(object arg) {
             // When z is null the completion is discarded.
-            if ((this.z != null)) {
+            if ((this.sectionConfigSetDataByGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.z(this, new SectionConfigSetDataByGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.sectionConfigSetDataByGroupCompleted(this, new SectionConfigSetDataByGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -334,9 +334,9 @@ namespace TORNEVIO.BllService {
         
         private void OnSectionConfigSetDataByScreenOperationCompleted(object arg) {
             // When aa is null the completion is discarded.
-            if ((this.aa != null)) {
+            if ((this.sectionConfigSetDataByScreenCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aa(this, new SectionConfigSetDataByScreenCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.sectionConfigSetDataByScreenCompleted(this, new SectionConfigSetDataByScreenCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -373,9 +373,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnAuditConfigGetDataOperationCompleted(object arg) {
-            if ((this.ab != null)) {
+            if ((this.auditConfigGetDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ab(this, new AuditConfigGetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.auditConfigGetDataCompleted(this, new AuditConfigGetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -414,9 +414,9 @@ namespace TORNEVIO.BllService {
         
         private void OnAuditConfigSetAuditOperationCompleted(object arg) {
             // When ac is null the completion is discarded.
-            if ((this.ac != null)) {
+            if ((this.auditConfigSetAuditCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ac(this, new AuditConfigSetAuditCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.auditConfigSetAuditCompleted(this, new AuditConfigSetAuditCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -460,10 +460,10 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnEditConfigGetDataOperationCompleted(object arg) {
-            // When ad is null the completion is discarded.
-            if ((this.ad != null)) {
+            // When editConfigGetDataCompleted is null the completion is discarded.
+            if ((this.editConfigGetDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ad(this, new EditConfigGetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.editConfigGetDataCompleted(this, new EditConfigGetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -531,9 +531,9 @@ namespace TORNEVIO.BllService {
         
         private void OnEditConfigGetDetailOperationCompleted(object arg) {
             // When ae is null the completion is discarded.
-            if ((this.ae != null)) {
+            if ((this.editConfigGetDetailCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ae(this, new EditConfigGetDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.editConfigGetDetailCompleted(this, new EditConfigGetDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -577,9 +577,9 @@ namespace TORNEVIO.BllService {
         
         private void OnEditConfigSetDataOperationCompleted(object arg) {
             // When af is null the completion is discarded.
-            if ((this.af != null)) {
+            if ((this.editConfigSetDataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new EditConfigSetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.editConfigSetDataCompleted(this, new EditConfigSetDataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -622,9 +622,9 @@ namespace TORNEVIO.BllService {
         
         private void OnEditConfigGetProgramStateOperationCompleted(object arg) {
             // When ag is null the completion is discarded.
-            if ((this.ag != null)) {
+            if ((this.editConfigGetProgramStateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new EditConfigGetProgramStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.editConfigGetProgramStateCompleted(this, new EditConfigGetProgramStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -14,7 +14,7 @@ namespace TORNEVIO.BllService {
                 // type. Combining with a null list yields just the new handler, so the first
                 // subscription needs no special case. Adding the same handler twice makes it run
                 // twice per completion, and adding null leaves the list unchanged.
-                this.ad = ((EditConfigGetDataCompletedEventHandler)(System.Delegate.Combine(this.ad, value)));
+                this.editConfigGetDataCompleted = ((EditConfigGetDataCompletedEventHandler)(System.Delegate.Combine(this.editConfigGetDataCompleted, value)));
             }
             // Removing a handler that was never added leaves the list as it is and does not throw.
             remove {
@@ -22,7 +22,7 @@ namespace TORNEVIO.BllService {
                 // must be removed twice. Once the last handler is removed, the stored delegate
                 // becomes null. Any code that raises the event therefore has to check for null
                 // before invoking it.
-                this.ad = ((EditConfigGetDataCompletedEventHandler)(System.Delegate.Remove(this.ad, value)));
+                this.editConfigGetDataCompleted = ((EditConfigGetDataCompletedEventHandler)(System.Delegate.Remove(this.editConfigGetDataCompleted, value)));
             }
         }
         
@@ -31,160 +31,160 @@ namespace TORNEVIO.BllService {
             // Each completion event keeps its own delegate, so a handler attached here is never
             // called when a different request finishes.
             add {
-                this.ae = ((EditConfigGetDetailCompletedEventHandler)(System.Delegate.Combine(this.ae, value)));
+                this.editConfigGetDetailCompleted = ((EditConfigGetDetailCompletedEventHandler)(System.Delegate.Combine(this.editConfigGetDetailCompleted, value)));
             }
             remove {
-                this.ae = ((EditConfigGetDetailCompletedEventHandler)(System.Delegate.Remove(this.ae, value)));
+                this.editConfigGetDetailCompleted = ((EditConfigGetDetailCompletedEventHandler)(System.Delegate.Remove(this.editConfigGetDetailCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event EditConfigSetDataCompletedEventHandler EditConfigSetDataCompleted {
             add {
-                this.af = ((EditConfigSetDataCompletedEventHandler)(System.Delegate.Combine(this.af, value)));
+                this.editConfigSetDataCompleted = ((EditConfigSetDataCompletedEventHandler)(System.Delegate.Combine(this.editConfigSetDataCompleted, value)));
             }
             remove {
-                this.af = ((EditConfigSetDataCompletedEventHandler)(System.Delegate.Remove(this.af, value)));
+                this.editConfigSetDataCompleted = ((EditConfigSetDataCompletedEventHandler)(System.Delegate.Remove(this.editConfigSetDataCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event EditConfigGetProgramStateCompletedEventHandler EditConfigGetProgramStateCompleted {
             add {
-                this.ag = ((EditConfigGetProgramStateCompletedEventHandler)(System.Delegate.Combine(this.ag, value)));
+                this.editConfigGetProgramStateCompleted = ((EditConfigGetProgramStateCompletedEventHandler)(System.Delegate.Combine(this.editConfigGetProgramStateCompleted, value)));
             }
             remove {
-                this.ag = ((EditConfigGetProgramStateCompletedEventHandler)(System.Delegate.Remove(this.ag, value)));
+                this.editConfigGetProgramStateCompleted = ((EditConfigGetProgramStateCompletedEventHandler)(System.Delegate.Remove(this.editConfigGetProgramStateCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event EditConfigSetProgramStateCompletedEventHandler EditConfigSetProgramStateCompleted {
             add {
-                this.ah = ((EditConfigSetProgramStateCompletedEventHandler)(System.Delegate.Combine(this.ah, value)));
+                this.editConfigSetProgramStateCompleted = ((EditConfigSetProgramStateCompletedEventHandler)(System.Delegate.Combine(this.editConfigSetProgramStateCompleted, value)));
             }
             remove {
-                this.ah = ((EditConfigSetProgramStateCompletedEventHandler)(System.Delegate.Remove(this.ah, value)));
+                this.editConfigSetProgramStateCompleted = ((EditConfigSetProgramStateCompletedEventHandler)(System.Delegate.Remove(this.editConfigSetProgramStateCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event EditConfigSetProgramNullCompletedEventHandler EditConfigSetProgramNullCompleted {
             add {
-                this.ai = ((EditConfigSetProgramNullCompletedEventHandler)(System.Delegate.Combine(this.ai, value)));
+                this.editConfigSetProgramNullCompleted = ((EditConfigSetProgramNullCompletedEventHandler)(System.Delegate.Combine(this.editConfigSetProgramNullCompleted, value)));
             }
             remove {
-                this.ai = ((EditConfigSetProgramNullCompletedEventHandler)(System.Delegate.Remove(this.ai, value)));
+                this.editConfigSetProgramNullCompleted = ((EditConfigSetProgramNullCompletedEventHandler)(System.Delegate.Remove(this.editConfigSetProgramNullCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event CheckGprsCodeCompletedEventHandler CheckGprsCodeCompleted {
             add {
-                this.aj = ((CheckGprsCodeCompletedEventHandler)(System.Delegate.Combine(this.aj, value)));
+                this.checkGprsCodeCompleted = ((CheckGprsCodeCompletedEventHandler)(System.Delegate.Combine(this.checkGprsCodeCompleted, value)));
             }
             remove {
-                this.aj = ((CheckGprsCodeCompletedEventHandler)(System.Delegate.Remove(this.aj, value)));
+                this.checkGprsCodeCompleted = ((CheckGprsCodeCompletedEventHandler)(System.Delegate.Remove(this.checkGprsCodeCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event CheckWlanCodeCompletedEventHandler CheckWlanCodeCompleted {
             add {
-                this.ak = ((CheckWlanCodeCompletedEventHandler)(System.Delegate.Combine(this.ak, value)));
+                this.checkWlanCodeCompleted = ((CheckWlanCodeCompletedEventHandler)(System.Delegate.Combine(this.checkWlanCodeCompleted, value)));
             }
             remove {
-                this.ak = ((CheckWlanCodeCompletedEventHandler)(System.Delegate.Remove(this.ak, value)));
+                this.checkWlanCodeCompleted = ((CheckWlanCodeCompletedEventHandler)(System.Delegate.Remove(this.checkWlanCodeCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event GetTextFilterCompletedEventHandler GetTextFilterCompleted {
             add {
-                this.al = ((GetTextFilterCompletedEventHandler)(System.Delegate.Combine(this.al, value)));
+                this.getTextFilterCompleted = ((GetTextFilterCompletedEventHandler)(System.Delegate.Combine(this.getTextFilterCompleted, value)));
             }
             remove {
-                this.al = ((GetTextFilterCompletedEventHandler)(System.Delegate.Remove(this.al, value)));
+                this.getTextFilterCompleted = ((GetTextFilterCompletedEventHandler)(System.Delegate.Remove(this.getTextFilterCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event SetTextFilterCompletedEventHandler SetTextFilterCompleted {
             add {
-                this.am = ((SetTextFilterCompletedEventHandler)(System.Delegate.Combine(this.am, value)));
+                this.setTextFilterCompleted = ((SetTextFilterCompletedEventHandler)(System.Delegate.Combine(this.setTextFilterCompleted, value)));
             }
             remove {
-                this.am = ((SetTextFilterCompletedEventHandler)(System.Delegate.Remove(this.am, value)));
+                this.setTextFilterCompleted = ((SetTextFilterCompletedEventHandler)(System.Delegate.Remove(this.setTextFilterCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ClearSendIndexCompletedEventHandler ClearSendIndexCompleted {
             add {
-                this.an = ((ClearSendIndexCompletedEventHandler)(System.Delegate.Combine(this.an, value)));
+                this.clearSendIndexCompleted = ((ClearSendIndexCompletedEventHandler)(System.Delegate.Combine(this.clearSendIndexCompleted, value)));
             }
             remove {
-                this.an = ((ClearSendIndexCompletedEventHandler)(System.Delegate.Remove(this.an, value)));
+                this.clearSendIndexCompleted = ((ClearSendIndexCompletedEventHandler)(System.Delegate.Remove(this.clearSendIndexCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigLoadCompletedEventHandler ProgramConfigLoadCompleted {
             add {
-                this.ao = ((ProgramConfigLoadCompletedEventHandler)(System.Delegate.Combine(this.ao, value)));
+                this.programConfigLoadCompleted = ((ProgramConfigLoadCompletedEventHandler)(System.Delegate.Combine(this.programConfigLoadCompleted, value)));
             }
             remove {
-                this.ao = ((ProgramConfigLoadCompletedEventHandler)(System.Delegate.Remove(this.ao, value)));
+                this.programConfigLoadCompleted = ((ProgramConfigLoadCompletedEventHandler)(System.Delegate.Remove(this.programConfigLoadCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigLoadACompletedEventHandler ProgramConfigLoadACompleted {
             add {
-                this.ap = ((ProgramConfigLoadACompletedEventHandler)(System.Delegate.Combine(this.ap, value)));
+                this.programConfigLoadACompleted = ((ProgramConfigLoadACompletedEventHandler)(System.Delegate.Combine(this.programConfigLoadACompleted, value)));
             }
             remove {
-                this.ap = ((ProgramConfigLoadACompletedEventHandler)(System.Delegate.Remove(this.ap, value)));
+                this.programConfigLoadACompleted = ((ProgramConfigLoadACompletedEventHandler)(System.Delegate.Remove(this.programConfigLoadACompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigSetTypeCompletedEventHandler ProgramConfigSetTypeCompleted {
             add {
-                this.aq = ((ProgramConfigSetTypeCompletedEventHandler)(System.Delegate.Combine(this.aq, value)));
+                this.programConfigSetTypeCompleted = ((ProgramConfigSetTypeCompletedEventHandler)(System.Delegate.Combine(this.programConfigSetTypeCompleted, value)));
             }
             remove {
-                this.aq = ((ProgramConfigSetTypeCompletedEventHandler)(System.Delegate.Remove(this.aq, value)));
+                this.programConfigSetTypeCompleted = ((ProgramConfigSetTypeCompletedEventHandler)(System.Delegate.Remove(this.programConfigSetTypeCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event RuleDialogLoadCompletedEventHandler RuleDialogLoadCompleted {
             add {
-                this.ar = ((RuleDialogLoadCompletedEventHandler)(System.Delegate.Combine(this.ar, value)));
+                this.ruleDialogLoadCompleted = ((RuleDialogLoadCompletedEventHandler)(System.Delegate.Combine(this.ruleDialogLoadCompleted, value)));
             }
             remove {
-                this.ar = ((RuleDialogLoadCompletedEventHandler)(System.Delegate.Remove(this.ar, value)));
+                this.ruleDialogLoadCompleted = ((RuleDialogLoadCompletedEventHandler)(System.Delegate.Remove(this.ruleDialogLoadCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigAddProgramCompletedEventHandler ProgramConfigAddProgramCompleted {
             add {
-                this.at = ((ProgramConfigAddProgramCompletedEventHandler)(System.Delegate.Combine(this.at, value)));
+                this.programConfigAddProgramCompleted = ((ProgramConfigAddProgramCompletedEventHandler)(System.Delegate.Combine(this.programConfigAddProgramCompleted, value)));
             }
             remove {
-                this.at = ((ProgramConfigAddProgramCompletedEventHandler)(System.Delegate.Remove(this.at, value)));
+                this.programConfigAddProgramCompleted = ((ProgramConfigAddProgramCompletedEventHandler)(System.Delegate.Remove(this.programConfigAddProgramCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigGetDetailCompletedEventHandler ProgramConfigGetDetailCompleted {
             add {
-                this.au = ((ProgramConfigGetDetailCompletedEventHandler)(System.Delegate.Combine(this.au, value)));
+                this.programConfigGetDetailCompleted = ((ProgramConfigGetDetailCompletedEventHandler)(System.Delegate.Combine(this.programConfigGetDetailCompleted, value)));
             }
             remove {
-                this.au = ((ProgramConfigGetDetailCompletedEventHandler)(System.Delegate.Remove(this.au, value)));
+                this.programConfigGetDetailCompleted = ((ProgramConfigGetDetailCompletedEventHandler)(System.Delegate.Remove(this.programConfigGetDetailCompleted, value)));
             }
         }
         
@@ -194,60 +194,60 @@ namespace TORNEVIO.BllService {
             // separate subscriber lists. A handler attached to one of them is not notified by the
             // other.
             add {
-                this.av = ((ProgramConfigSetNullCompletedEventHandler)(System.Delegate.Combine(this.av, value)));
+                this.programConfigSetNullCompleted = ((ProgramConfigSetNullCompletedEventHandler)(System.Delegate.Combine(this.programConfigSetNullCompleted, value)));
             }
             remove {
-                this.av = ((ProgramConfigSetNullCompletedEventHandler)(System.Delegate.Remove(this.av, value)));
+                this.programConfigSetNullCompleted = ((ProgramConfigSetNullCompletedEventHandler)(System.Delegate.Remove(this.programConfigSetNullCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigSetNullBySingleCompletedEventHandler ProgramConfigSetNullBySingleCompleted {
             add {
-                this.aw = ((ProgramConfigSetNullBySingleCompletedEventHandler)(System.Delegate.Combine(this.aw, value)));
+                this.programConfigSetNullBySingleCompleted = ((ProgramConfigSetNullBySingleCompletedEventHandler)(System.Delegate.Combine(this.programConfigSetNullBySingleCompleted, value)));
             }
             remove {
-                this.aw = ((ProgramConfigSetNullBySingleCompletedEventHandler)(System.Delegate.Remove(this.aw, value)));
+                this.programConfigSetNullBySingleCompleted = ((ProgramConfigSetNullBySingleCompletedEventHandler)(System.Delegate.Remove(this.programConfigSetNullBySingleCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigSetDetailCompletedEventHandler ProgramConfigSetDetailCompleted {
             add {
-                this.ax = ((ProgramConfigSetDetailCompletedEventHandler)(System.Delegate.Combine(this.ax, value)));
+                this.programConfigSetDetailCompleted = ((ProgramConfigSetDetailCompletedEventHandler)(System.Delegate.Combine(this.programConfigSetDetailCompleted, value)));
             }
             remove {
-                this.ax = ((ProgramConfigSetDetailCompletedEventHandler)(System.Delegate.Remove(this.ax, value)));
+                this.programConfigSetDetailCompleted = ((ProgramConfigSetDetailCompletedEventHandler)(System.Delegate.Remove(this.programConfigSetDetailCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ScreenDialogGetListCompletedEventHandler ScreenDialogGetListCompleted {
             add {
-                this.ay = ((ScreenDialogGetListCompletedEventHandler)(System.Delegate.Combine(this.ay, value)));
+                this.screenDialogGetListCompleted = ((ScreenDialogGetListCompletedEventHandler)(System.Delegate.Combine(this.screenDialogGetListCompleted, value)));
             }
             remove {
-                this.ay = ((ScreenDialogGetListCompletedEventHandler)(System.Delegate.Remove(this.ay, value)));
+                this.screenDialogGetListCompleted = ((ScreenDialogGetListCompletedEventHandler)(System.Delegate.Remove(this.screenDialogGetListCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigSetTerminalCompletedEventHandler ProgramConfigSetTerminalCompleted {
             add {
-                this.az = ((ProgramConfigSetTerminalCompletedEventHandler)(System.Delegate.Combine(this.az, value)));
+                this.programConfigSetTerminalCompleted = ((ProgramConfigSetTerminalCompletedEventHandler)(System.Delegate.Combine(this.programConfigSetTerminalCompleted, value)));
             }
             remove {
-                this.az = ((ProgramConfigSetTerminalCompletedEventHandler)(System.Delegate.Remove(this.az, value)));
+                this.programConfigSetTerminalCompleted = ((ProgramConfigSetTerminalCompletedEventHandler)(System.Delegate.Remove(this.programConfigSetTerminalCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigClearIndexCompletedEventHandler ProgramConfigClearIndexCompleted {
             add {
-                this.ba = ((ProgramConfigClearIndexCompletedEventHandler)(System.Delegate.Combine(this.ba, value)));
+                this.programConfigClearIndexCompleted = ((ProgramConfigClearIndexCompletedEventHandler)(System.Delegate.Combine(this.programConfigClearIndexCompleted, value)));
             }
             remove {
-                this.ba = ((ProgramConfigClearIndexCompletedEventHandler)(System.Delegate.Remove(this.ba, value)));
+                this.programConfigClearIndexCompleted = ((ProgramConfigClearIndexCompletedEventHandler)(System.Delegate.Remove(this.programConfigClearIndexCompleted, value)));
             }
         }
         
@@ -256,40 +256,40 @@ namespace TORNEVIO.BllService {
             // This event is separate from EditConfigSetProgramStateCompleted, which keeps its own
             // subscriber list. A handler has to be attached to each one it should hear from.
             add {
-                this.bb = ((ProgramConfigSetProgramStateCompletedEventHandler)(System.Delegate.Combine(this.bb, value)));
+                this.programConfigSetProgramStateCompleted = ((ProgramConfigSetProgramStateCompletedEventHandler)(System.Delegate.Combine(this.programConfigSetProgramStateCompleted, value)));
             }
             remove {
-                this.bb = ((ProgramConfigSetProgramStateCompletedEventHandler)(System.Delegate.Remove(this.bb, value)));
+                this.programConfigSetProgramStateCompleted = ((ProgramConfigSetProgramStateCompletedEventHandler)(System.Delegate.Remove(this.programConfigSetProgramStateCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ProgramConfigDelTerminalCompletedEventHandler ProgramConfigDelTerminalCompleted {
             add {
-                this.bc = ((ProgramConfigDelTerminalCompletedEventHandler)(System.Delegate.Combine(this.bc, value)));
+                this.programConfigDelTerminalCompleted = ((ProgramConfigDelTerminalCompletedEventHandler)(System.Delegate.Combine(this.programConfigDelTerminalCompleted, value)));
             }
             remove {
-                this.bc = ((ProgramConfigDelTerminalCompletedEventHandler)(System.Delegate.Remove(this.bc, value)));
+                this.programConfigDelTerminalCompleted = ((ProgramConfigDelTerminalCompletedEventHandler)(System.Delegate.Remove(this.programConfigDelTerminalCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event EditConfigGetStateCompletedEventHandler EditConfigGetStateCompleted {
             add {
-                this.bd = ((EditConfigGetStateCompletedEventHandler)(System.Delegate.Combine(this.bd, value)));
+                this.editConfigGetStateCompleted = ((EditConfigGetStateCompletedEventHandler)(System.Delegate.Combine(this.editConfigGetStateCompleted, value)));
             }
             remove {
-                this.bd = ((EditConfigGetStateCompletedEventHandler)(System.Delegate.Remove(this.bd, value)));
+                this.editConfigGetStateCompleted = ((EditConfigGetStateCompletedEventHandler)(System.Delegate.Remove(this.editConfigGetStateCompleted, value)));
             }
         }
         
         /// <remarks/>
         public event ScreenDialogGetScreenGroupCompletedEventHandler ScreenDialogGetScreenGroupCompleted {
             add {
-                this.be = ((ScreenDialogGetScreenGroupCompletedEventHandler)(System.Delegate.Combine(this.be, value)));
+                this.screenDialogGetScreenGroupCompleted = ((ScreenDialogGetScreenGroupCompletedEventHandler)(System.Delegate.Combine(this.screenDialogGetScreenGroupCompleted, value)));
             }
             remove {
-                this.be = ((ScreenDialogGetScreenGroupCompletedEventHandler)(System.Delegate.Remove(this.be, value)));
+                this.screenDialogGetScreenGroupCompleted = ((ScreenDialogGetScreenGroupCompletedEventHandler)(System.Delegate.Remove(this.screenDialogGetScreenGroupCompleted, value)));
             }
         }
     }

@@ -52,12 +52,12 @@ namespace TORNEVIO.BllService {
             // If nothing is subscribed, the result and any error are dropped without notice. A
             // failed async call therefore goes unreported unless a handler is attached before the
             // call is started.
-            if ((this.ah != null)) {
+            if ((this.editConfigSetProgramStateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Faults and transport failures are not thrown here; they arrive in
                 // invokeArgs.Error. invokeArgs.Results uses the same layout as the synchronous
                 // results array, with the return value at index 0.
-                this.ah(this, new EditConfigSetProgramStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.editConfigSetProgramStateCompleted(this, new EditConfigSetProgramStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -91,11 +91,11 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnEditConfigSetProgramNullOperationCompleted(object arg) {
-            if ((this.ai != null)) {
+            if ((this.editConfigSetProgramNullCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Without a subscriber to EditConfigSetProgramNullCompleted, both the outcome and
                 // any error of this call are lost.
-                this.ai(this, new EditConfigSetProgramNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.editConfigSetProgramNullCompleted(this, new EditConfigSetProgramNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -133,11 +133,11 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnCheckGprsCodeOperationCompleted(object arg) {
-            if ((this.aj != null)) {
+            if ((this.checkGprsCodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Check Error before reading the result. A failed call still raises this event,
                 // with the exception carried in the arguments.
-                this.aj(this, new CheckGprsCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkGprsCodeCompleted(this, new CheckGprsCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -176,9 +176,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnCheckWlanCodeOperationCompleted(object arg) {
-            if ((this.ak != null)) {
+            if ((this.checkWlanCodeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ak(this, new CheckWlanCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.checkWlanCodeCompleted(this, new CheckWlanCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -222,9 +222,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnGetTextFilterOperationCompleted(object arg) {
-            if ((this.al != null)) {
+            if ((this.getTextFilterCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.al(this, new GetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getTextFilterCompleted(this, new GetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -260,9 +260,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnSetTextFilterOperationCompleted(object arg) {
-            if ((this.am != null)) {
+            if ((this.setTextFilterCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.am(this, new SetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.setTextFilterCompleted(this, new SetTextFilterCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -299,9 +299,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnClearSendIndexOperationCompleted(object arg) {
-            if ((this.an != null)) {
+            if ((this.clearSendIndexCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.an(this, new ClearSendIndexCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.clearSendIndexCompleted(this, new ClearSendIndexCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -347,9 +347,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigLoadOperationCompleted(object arg) {
-            if ((this.ao != null)) {
+            if ((this.programConfigLoadCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ao(this, new ProgramConfigLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigLoadCompleted(this, new ProgramConfigLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -391,9 +391,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigLoadAOperationCompleted(object arg) {
-            if ((this.ap != null)) {
+            if ((this.programConfigLoadACompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ap(this, new ProgramConfigLoadACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigLoadACompleted(this, new ProgramConfigLoadACompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -435,9 +435,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigSetTypeOperationCompleted(object arg) {
-            if ((this.aq != null)) {
+            if ((this.programConfigSetTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aq(this, new ProgramConfigSetTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigSetTypeCompleted(this, new ProgramConfigSetTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -479,9 +479,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnRuleDialogLoadOperationCompleted(object arg) {
-            if ((this.ar != null)) {
+            if ((this.ruleDialogLoadCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ar(this, new RuleDialogLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ruleDialogLoadCompleted(this, new RuleDialogLoadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -531,9 +531,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigAddProgramOperationCompleted(object arg) {
-            if ((this.at != null)) {
+            if ((this.programConfigAddProgramCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.at(this, new ProgramConfigAddProgramCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigAddProgramCompleted(this, new ProgramConfigAddProgramCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -574,9 +574,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigGetDetailOperationCompleted(object arg) {
-            if ((this.au != null)) {
+            if ((this.programConfigGetDetailCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.au(this, new ProgramConfigGetDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigGetDetailCompleted(this, new ProgramConfigGetDetailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -610,9 +610,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigSetNullOperationCompleted(object arg) {
-            if ((this.av != null)) {
+            if ((this.programConfigSetNullCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.av(this, new ProgramConfigSetNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigSetNullCompleted(this, new ProgramConfigSetNullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -651,9 +651,9 @@ namespace TORNEVIO.BllService {
         }
         
         private void OnProgramConfigSetNullBySingleOperationCompleted(object arg) {
-            if ((this.aw != null)) {
+            if ((this.programConfigSetNullBySingleCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new ProgramConfigSetNullBySingleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.programConfigSetNullBySingleCompleted(this, new ProgramConfigSetNullBySingleCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }
