@@ -16,9 +16,10 @@ namespace TORNEVIO.BllService {
         public System.Xml.XmlAttribute[] AnyAttr { get; set; }
     }
     
-    // Completion delegates and arguments of the asynchronous calls (BllService.cs and BllService.2.cs
-    // declare the events, BLLService.3.cs and BllService.4.cs raise them). No caller uses the
-    // asynchronous calls, so the arguments keep only what AsyncCompletedEventArgs holds.
+    // Completion delegates and arguments of the asynchronous calls (BllService.cs and
+    // BllService.Events.cs declare the events, BllService.SectionAuditEdit.cs and
+    // BllService.ProgramConfig.cs raise them). No caller uses the asynchronous calls, so the
+    // arguments keep only what AsyncCompletedEventArgs holds.
     
     public delegate void HelloWorldCompletedEventHandler(object sender, HelloWorldCompletedEventArgs e);
     public partial class HelloWorldCompletedEventArgs : AsyncCompletedEventArgs {

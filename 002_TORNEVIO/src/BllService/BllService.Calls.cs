@@ -3,8 +3,9 @@ namespace TORNEVIO.BllService {
     
     public partial class BllService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        // Stored handlers of the completion events: BLLService.3.cs and BllService.4.cs raise through
-        // these, BllService.2.cs keeps the subscribers of its events in them.
+        // Stored handlers of the completion events: BllService.SectionAuditEdit.cs and
+        // BllService.ProgramConfig.cs raise through these, BllService.Events.cs keeps the subscribers
+        // of its events in them.
         private TerminalConfigSetScreenUserCompletedEventHandler terminalConfigSetScreenUserCompleted;
         private SectionConfigGetDataCompletedEventHandler sectionConfigGetDataCompleted;
         private SectionConfigGetDataGroupCompletedEventHandler sectionConfigGetDataGroupCompleted;
