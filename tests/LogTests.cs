@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Issue 7: the auto-fit rule (AutoConfig), the send log (CMDLog), the program send log
+    /// The auto-fit rule (AutoConfig), the send log (CMDLog), the program send log
     /// (ProgramLog) and the device status (Frm_DeviceStat), on seed_log.sql's rows.
     /// </summary>
     [Collection("services")]
