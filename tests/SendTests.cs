@@ -272,8 +272,11 @@ namespace Tests
             try
             {
                 DataGridView wait = F<DataGridView>(form, "dgvWait");
-                // the test ticks the poll itself: the form's 10 s timer would move rows while a cancel reads the selection
-                Gui.Do(() => F<System.Windows.Forms.Timer>(form, "timDefault").Enabled = false);
+                // the test ticks the poll itself: the form's 10 s timer would move rows while a cancel reads the selection,
+                // and each tick is waited out, as its worker's end would take a cancel's Tag and rows
+                System.Windows.Forms.Timer poll = F<System.Windows.Forms.Timer>(form, "timDefault");
+                Func<bool> polled = () => !((System.ComponentModel.BackgroundWorker)poll.Tag).IsBusy;
+                Gui.Do(() => poll.Enabled = false);
                 Click(form, "btnRefresh");
                 Assert.Equal(new[] { 607, 604, 605, 606 }, Ids(wait, "colProgramIDW"));
                 Search(form, 0, "南站");
@@ -285,7 +288,7 @@ namespace Tests
                 Assert.Equal(new[] { 7, 7 }, new[] { State(604), State(606) });
                 WaitState(604, 5, 606, 6);
                 Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty);
-                Gui.WaitFor(() => wait.Rows.Count == 3 && F<DataGridView>(form, "dgvSend").Rows.Count == 1);
+                Gui.WaitFor(() => wait.Rows.Count == 3 && F<DataGridView>(form, "dgvSend").Rows.Count == 1 && polled());
                 Assert.Equal(new[] { 604 }, Ids(F<DataGridView>(form, "dgvSend"), "colProgramIDS"));
 
                 Select(wait, "colProgramIDW", 605);
@@ -299,7 +302,7 @@ namespace Tests
                 Assert.Equal(new[] { 7, 7 }, new[] { State(606), State(607) });
                 WaitState(606, 6, 607, 6);
                 Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty);
-                Gui.WaitFor(() => wait.Rows.Count == 2);
+                Gui.WaitFor(() => wait.Rows.Count == 2 && polled());
                 Click(form, "btnCancelAll");
                 Gui.WaitFor(() => form.Tag == null);
                 Assert.Equal(0, Gui.Do(() => wait.Rows.Count));
