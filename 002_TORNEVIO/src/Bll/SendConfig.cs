@@ -775,15 +775,25 @@ namespace TORNEVIO.Bll
             }
             else if (e.Argument.Equals(this.btnSendSingle))
             {
-                this.RunSendSingleData(e);
+                // The send and poll workers take turns on _sendList, which the poll replaces.
+                lock (this._sendListLock)
+                {
+                    this.RunSendSingleData(e);
+                }
             }
             else if (e.Argument.Equals(this.btnSendAll))
             {
-                this.RunSendAllData(e);
+                lock (this._sendListLock)
+                {
+                    this.RunSendAllData(e);
+                }
             }
             else if (e.Argument.Equals(this.timDefault))
             {
-                this.RunBackgroundQuery(e);
+                lock (this._sendListLock)
+                {
+                    this.RunBackgroundQuery(e);
+                }
             }
             else if (e.Argument.Equals(this.btnCancelSingle))
             {
@@ -843,6 +853,7 @@ namespace TORNEVIO.Bll
             //更新节目状态
             TORNEVIO.BllService.R_ScreenProgram.R_ScreenProgramDataTable rppList = new TORNEVIO.BllService.R_ScreenProgram.R_ScreenProgramDataTable();
             TORNEVIO.BllService.T_Send.T_SendDataTable tsList = new TORNEVIO.BllService.T_Send.T_SendDataTable();
+            List<TORNEVIO.BllService.R_ScreenProgram.R_SendProgramRow> added = new List<TORNEVIO.BllService.R_ScreenProgram.R_SendProgramRow>();
 
             // The grid is read from the worker thread. This relies on the rows not changing while
             // the send runs.
@@ -903,12 +914,21 @@ namespace TORNEVIO.Bll
                     rpr.SubmitUser = submitUser;
                     rpr.AuditUser = auditUser;
                     this._sendList.AddR_SendProgramRow(rpr);
+                    added.Add(rpr);
                 }
             }
 
-            // The result of this call is not checked, and completion removes the selected rows in
-            // any case.
-            this._client.SendConfigSetSendAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList, tsList);
+            // A failed or null result takes back the rows queued for polling, and completion keeps
+            // the selected rows.
+            int? result = this._client.SendConfigSetSendAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList, tsList);
+            if (result < 0 || result == null)
+            {
+                foreach (TORNEVIO.BllService.R_ScreenProgram.R_SendProgramRow row in added)
+                {
+                    this._sendList.RemoveR_SendProgramRow(row);
+                }
+                e.Cancel = true;
+            }
         }
         private void RunSendAllData(DoWorkEventArgs e)
         {
@@ -920,6 +940,7 @@ namespace TORNEVIO.Bll
             //更新节目状态
             TORNEVIO.BllService.R_ScreenProgram.R_ScreenProgramDataTable rppList = new TORNEVIO.BllService.R_ScreenProgram.R_ScreenProgramDataTable();
             TORNEVIO.BllService.T_Send.T_SendDataTable tsList = new TORNEVIO.BllService.T_Send.T_SendDataTable();
+            List<TORNEVIO.BllService.R_ScreenProgram.R_SendProgramRow> added = new List<TORNEVIO.BllService.R_ScreenProgram.R_SendProgramRow>();
 
             // Every row in the waiting grid is sent, whatever the selection.
             foreach (DataGridViewRow dgvr in this.dgvWait.Rows)
@@ -975,10 +996,19 @@ namespace TORNEVIO.Bll
                     rpr.SubmitUser = submitUser;
                     rpr.AuditUser = auditUser;
                     this._sendList.AddR_SendProgramRow(rpr);
+                    added.Add(rpr);
                 }
             }
 
-            this._client.SendConfigSetSendAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList, tsList);
+            int? result = this._client.SendConfigSetSendAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList, tsList);
+            if (result < 0 || result == null)
+            {
+                foreach (TORNEVIO.BllService.R_ScreenProgram.R_SendProgramRow row in added)
+                {
+                    this._sendList.RemoveR_SendProgramRow(row);
+                }
+                e.Cancel = true;
+            }
         }
         private void RunBackgroundQuery(DoWorkEventArgs e)
         {
@@ -1132,7 +1162,9 @@ namespace TORNEVIO.Bll
 
         private void BackgroundWorkerObject_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (this.Tag != null)
+            // The poll's end leaves Tag alone, as Tag belongs to the refresh, send or cancel that
+            // may be running at the same time.
+            if (this.Tag != null && sender != this.timDefault.Tag)
             {
                 if (this.Tag is TORNEVIO.Control.fProgress)
                 {
@@ -1141,6 +1173,10 @@ namespace TORNEVIO.Bll
                 else if (e.Error != null)
                 {
                     MessageBox.Show(this, e.Error.Message);
+                }
+                else if (e.Cancelled)
+                {
+                    new COM.Control.Message("SYS_ERROR", "TIT_ERROR", string.Empty).ShowDialog(this);
                 }
                 else if (this.Tag.Equals(this.btnSendSingle))
                 {
@@ -1420,7 +1456,11 @@ namespace TORNEVIO.Bll
                 rppr.AuditState = (int)TORNEVIO.Model.Enum.AuditState.AuditFailed;
                 rppList.AddR_ScreenProgramRow(rppr);
             }
-            this._client.SendConfigSetCancelAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList);
+            int? result = this._client.SendConfigSetCancelAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList);
+            if (result < 0 || result == null)
+            {
+                e.Cancel = true;
+            }
         }
         private void RunCancelAllData(System.ComponentModel.DoWorkEventArgs e)
         {
@@ -1438,7 +1478,11 @@ namespace TORNEVIO.Bll
                 rppr.AuditState = (int)TORNEVIO.Model.Enum.AuditState.AuditFailed;
                 rppList.AddR_ScreenProgramRow(rppr);
             }
-            this._client.SendConfigSetCancelAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList);
+            int? result = this._client.SendConfigSetCancelAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, rppList);
+            if (result < 0 || result == null)
+            {
+                e.Cancel = true;
+            }
         }
         #endregion
 
@@ -1448,6 +1492,7 @@ namespace TORNEVIO.Bll
         private TORNEVIO.BllService.BllService _client;
         private TORNEVIO.BllService.SecuritySoapHeader _header;
         private TORNEVIO.BllService.R_ScreenProgram.R_SendProgramDataTable _sendList;
+        private readonly object _sendListLock = new object();
         private TORNEVIO.BllService.R_ScreenProgram.R_SendProgramDataTable _waitList;
         //全屏搜索
         private List<DataGridViewRow> _Screen;
