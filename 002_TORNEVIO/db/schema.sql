@@ -130,14 +130,14 @@ CREATE TABLE R_ProgramGroup (
     PRIMARY KEY (GroupID, ProgramID)
 );
 
--- GPRS module sessions; GPRS_VALID true means invalid (SubmitConfig).
+-- GPRS module sessions; GPRS_VALID false marks a module that is no longer valid (SubmitConfig).
 CREATE TABLE T_GPRS (
     GPRS_ID varchar(50) NOT NULL,
     GPRS_StartTime timestamp NOT NULL,
     GPRS_LastTime timestamp,
     GPRS_NowTime timestamp,
     GPRS_EndTime timestamp,
-    GPRS_VALID boolean NOT NULL DEFAULT false,
+    GPRS_VALID boolean NOT NULL DEFAULT true,
     PRIMARY KEY (GPRS_ID, GPRS_StartTime)
 );
 

@@ -81,8 +81,8 @@ INSERT INTO R_SectionFieldUser (ScreenID, SectionID_Start, SectionID_End, UserID
     (3, 1, 3, 'admin');
 
 INSERT INTO T_GPRS (GPRS_ID, GPRS_StartTime, GPRS_LastTime, GPRS_NowTime, GPRS_EndTime, GPRS_VALID) VALUES
-    ('G0001', '2024-01-01 08:00:00', NULL, '2024-01-01 09:00:00', '2099-12-31 00:00:00', false),
-    ('G0002', '2024-01-01 08:00:00', '2024-01-01 18:00:00', '2024-01-01 18:00:00', '2099-12-31 00:00:00', false);
+    ('G0001', '2024-01-01 08:00:00', NULL, '2024-01-01 09:00:00', '2099-12-31 00:00:00', true),
+    ('G0002', '2024-01-01 08:00:00', '2024-01-01 18:00:00', '2024-01-01 18:00:00', '2099-12-31 00:00:00', true);
 
 INSERT INTO M_ProgramGroup (ID, Title, Type, GroupCode) VALUES (0, '默认分组', 0, '001');
 

@@ -41,6 +41,6 @@ FROM (VALUES (1, 1, 1), (1, 2, 0), (1, 3, 1), (1, 2, 1), (3, 1, 0), (3, 2, 1), (
 -- GPRS sessions: the latest one of each module, after seed.sql's: G0001 (门口屏, online) came online
 -- 2 hours ago, G0002 (总部屏, offline) went offline 4 days ago.
 INSERT INTO T_GPRS (GPRS_ID, GPRS_StartTime, GPRS_LastTime, GPRS_NowTime, GPRS_EndTime, GPRS_VALID) VALUES
-    ('G0001', localtimestamp - interval '6 days', localtimestamp - interval '5 days', localtimestamp - interval '6 days', '2099-12-31 00:00:00', false),
-    ('G0001', localtimestamp - interval '1 day', localtimestamp - interval '1 day', localtimestamp - interval '2 hours', '2099-12-31 00:00:00', false),
-    ('G0002', localtimestamp - interval '5 days', localtimestamp - interval '4 days', localtimestamp - interval '5 days', '2099-12-31 00:00:00', false);
+    ('G0001', localtimestamp - interval '6 days', localtimestamp - interval '5 days', localtimestamp - interval '6 days', '2099-12-31 00:00:00', true),
+    ('G0001', localtimestamp - interval '1 day', localtimestamp - interval '1 day', localtimestamp - interval '2 hours', '2099-12-31 00:00:00', true),
+    ('G0002', localtimestamp - interval '5 days', localtimestamp - interval '4 days', localtimestamp - interval '5 days', '2099-12-31 00:00:00', true);

@@ -1,7 +1,7 @@
 -- Seed data of the audit and sending modules (load after seed.sql): a group of its own, 调度中心
 -- (002, a tree of its own), with its auditor "sender" and editor "writer" (password 123456), four screens on GPRS
 -- and programs waiting for audit and for sending on them. GPRS_STATE 1 marks a screen online, 0
--- offline, 2 unknown; T_GPRS holds a valid, an expired and an invalid (GPRS_VALID true) module,
+-- offline, 2 unknown; T_GPRS holds a valid, an expired and an invalid (GPRS_VALID false) module,
 -- screen 64's module has never been online (no T_GPRS row). writer submits to auditor as well.
 SET client_encoding = 'UTF8';
 
@@ -29,9 +29,9 @@ INSERT INTO M_Screen (ScreenID, ScreenName, Width, Height, ScreenType, DeviceTyp
 SELECT setval(pg_get_serial_sequence('m_screen', 'screenid'), (SELECT max(ScreenID) FROM M_Screen));
 
 INSERT INTO T_GPRS (GPRS_ID, GPRS_StartTime, GPRS_LastTime, GPRS_NowTime, GPRS_EndTime, GPRS_VALID) VALUES
-    ('G0101', '2024-03-01 08:00:00', '2024-03-01 20:00:00', '2024-03-01 20:00:00', '2099-12-31 00:00:00', false),
-    ('G0102', '2020-03-01 08:00:00', '2020-03-01 20:00:00', '2020-03-01 20:00:00', '2021-02-28 00:00:00', false),
-    ('G0103', '2024-03-01 08:00:00', NULL, '2024-03-01 09:00:00', '2099-12-31 00:00:00', true);
+    ('G0101', '2024-03-01 08:00:00', '2024-03-01 20:00:00', '2024-03-01 20:00:00', '2099-12-31 00:00:00', true),
+    ('G0102', '2020-03-01 08:00:00', '2020-03-01 20:00:00', '2020-03-01 20:00:00', '2021-02-28 00:00:00', true),
+    ('G0103', '2024-03-01 08:00:00', NULL, '2024-03-01 09:00:00', '2099-12-31 00:00:00', false);
 
 INSERT INTO M_Program (ProgramID, ProgramName, Width, Height, ScreenType, DeviceType, RegionTime, UpdateTime,
                        SubmitUser, SubmitTime, AuditUser, Flag, TypeA, PalyType, StartTime, EndTime, DataPackage) VALUES

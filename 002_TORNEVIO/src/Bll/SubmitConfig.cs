@@ -140,7 +140,7 @@ namespace TORNEVIO.Bll
                         {
                             if (dbVal == Screen[index_Al])
                             {
-                                if (dataRow["GPRS_VALID"] == null || dataRow["GPRS_VALID"].ToString().Equals("True"))
+                                if (dataRow["GPRS_VALID"] == null || !dataRow["GPRS_VALID"].ToString().Equals("True"))
                                 {
                                     outScreenSb.AppendLine("屏" + dbVal.ToString() + "无效；");
                                     index_Sql++;
@@ -504,7 +504,7 @@ namespace TORNEVIO.Bll
         /// </summary>
         void RunSendSingleData(DoWorkEventArgs e)
         {
-            if (_tempList != null)
+            if (_tempList == null)
             {
                 _tempList = new BllService.R_ScreenProgram.R_SendProgramDataTable();
             }
@@ -573,7 +573,7 @@ namespace TORNEVIO.Bll
         /// </summary>
         void RunSendAllData(DoWorkEventArgs e)
         {
-            if (_tempList != null)
+            if (_tempList == null)
             {
                 _tempList = new BllService.R_ScreenProgram.R_SendProgramDataTable();
             }
@@ -637,6 +637,8 @@ namespace TORNEVIO.Bll
                 DataSet ds = SendService.ExceSQLEx(strSql, ref sErrorInfo);
                 if (ds == null)
                 {
+                    timDefault.Enabled = true;
+                    m_SelfFlushSendState = false;
                     throw new Exception(sErrorInfo);
                 }
             }
@@ -756,6 +758,7 @@ namespace TORNEVIO.Bll
                         if (ds == null)
                         {
                             MessageBox.Show(err);
+                            m_SelfFlushSendState = false;
                             return;
                         }
                         if (_sendList == null)
@@ -1089,7 +1092,7 @@ namespace TORNEVIO.Bll
                         {
                             if (dbVal == Screen[index_Al])
                             {
-                                if (dataRow["GPRS_VALID"] == null || dataRow["GPRS_VALID"].ToString().Equals("True"))
+                                if (dataRow["GPRS_VALID"] == null || !dataRow["GPRS_VALID"].ToString().Equals("True"))
                                 {
                                     outScreenSb.AppendLine("屏" + dbVal.ToString() + "无效；");
                                     index_Sql++;
@@ -1364,6 +1367,7 @@ namespace TORNEVIO.Bll
                         if (ds == null)
                         {
                             MessageBox.Show(err);
+                            m_SelfFlushSendState = false;
                             return;
                         }
                         if (_sendList == null)
