@@ -142,6 +142,8 @@ namespace TORNEVIO.Bll
         private void btnRefAll_Click(object sender, EventArgs e)
         {
             trvGroupTree.Nodes.Clear();
+            // A group's sections are bound, and a bound grid's rows cannot be cleared.
+            dgvScreenList.DataSource = null;
             dgvScreenList.Rows.Clear();
 
             BackgroundWorker backgroundWorker = new BackgroundWorker();

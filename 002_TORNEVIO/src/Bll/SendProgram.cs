@@ -80,6 +80,7 @@ namespace TORNEVIO.Bll
                 // keeps its meaning.
                 cmbSearch.Items.Clear();
                 cmbSearch.Items.AddRange(new object[] { "screen", "program" });
+                cmbSearch.SelectedIndex = 0;
             }
 
             //设置网格邦定的数据类型
@@ -135,9 +136,10 @@ namespace TORNEVIO.Bll
         {
             GetData(ref _dtMast);
             this.dgvMast.DataSource = this._dtMast;
-            // The send grid is unbound on refresh, but _dtCopy keeps its rows and reappears on the
-            // next move.
+            // The send list is emptied on refresh, as the reload brings its rows back to the
+            // program list.
             this.dgvSend.DataSource = null;
+            this._dtCopy.Clear();
         }
 
         /// <summary>

@@ -184,6 +184,7 @@ namespace TORNEVIO.Common
                 m_GetRowsCount = nPageRows;
                 m_CountAll = 0;
                 m_LastErrorStr = string.Empty;
+                m_OutDataResult = null;
                 m_FrmWait.IsHandStop = false;
                 mThread.Start();
                 m_FrmWait.ShowDialog(nOwner);
