@@ -189,12 +189,19 @@ namespace Tests
                 Search(form, 1, "路况");
                 Assert.Equal(new[] { 605 }, Selected(wait, "colProgramIDW"));
 
-                // 2 -> 7 -> 5 on the online screen 61, 6 on the offline screen 63
-                Select(wait, "colProgramIDW", 604, 606);
+                // 2 -> 7 -> 5 on the online screen 61, 6 on the offline screen 63, each sent alone
+                Select(wait, "colProgramIDW", 604);
+                Click(form, "btnSendSingle");
+                Select(wait, "colProgramIDW", 606);
                 Click(form, "btnSendSingle");
                 Assert.Equal(new[] { 607, 605 }, Ids(wait, "colProgramIDW"));
                 Assert.Equal(new[] { 7, 7 }, new[] { State(604), State(606) });
                 WaitState(604, 5, 606, 6);
+                // a status query that fails once
+                Sql("alter table R_ScreenProgram rename to R_ScreenProgram_off");
+                try { Gui.Do(() => Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty)); }
+                finally { Sql("alter table R_ScreenProgram_off rename to R_ScreenProgram"); }
+                Assert.Equal(0, Gui.Do(() => F<DataGridView>(form, "dgvSend").Rows.Count));
                 Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty);
                 Assert.Equal(new[] { 604 }, Ids(F<DataGridView>(form, "dgvSend"), "colProgramIDS"));
                 Assert.Equal(new[] { 607, 605, 606 }, Ids(wait, "colProgramIDW"));
@@ -217,6 +224,12 @@ namespace Tests
             Form form = OpenSubmit(out wait);
             try
             {
+                // a send-all whose first row fails leaves the status refresh on
+                Sql("alter table T_Send rename to T_Send_off");
+                try { Click(form, "btnSendAll"); }
+                finally { Sql("alter table T_Send_off rename to T_Send"); }
+                Assert.True(Gui.Do(() => F<System.Windows.Forms.Timer>(form, "timDefault").Enabled));
+                Click(form, "btnRefresh");
                 Click(form, "btnSendAll");
                 Assert.Equal(0, Gui.Do(() => wait.Rows.Count));
                 Assert.Equal(new[] { 7, 7, 7, 7 }, new[] { 603, 604, 605, 606 }.Select(State));
@@ -273,7 +286,7 @@ namespace Tests
             {
                 DataGridView wait = F<DataGridView>(form, "dgvWait");
                 // the test ticks the poll itself: the form's 10 s timer would move rows while a cancel reads the selection,
-                // and each tick is waited out, as its worker's end would take a cancel's Tag and rows
+                // and each tick is waited out before the next step
                 System.Windows.Forms.Timer poll = F<System.Windows.Forms.Timer>(form, "timDefault");
                 Func<bool> polled = () => !((System.ComponentModel.BackgroundWorker)poll.Tag).IsBusy;
                 Gui.Do(() => poll.Enabled = false);
@@ -281,6 +294,18 @@ namespace Tests
                 Assert.Equal(new[] { 607, 604, 605, 606 }, Ids(wait, "colProgramIDW"));
                 Search(form, 0, "南站");
                 Assert.Equal(new[] { 606 }, Selected(wait, "colProgramIDW"));
+
+                // a send that the server refuses keeps its rows
+                COM.Control.Base.UserPWD = "refused";
+                try
+                {
+                    Select(wait, "colProgramIDW", 604);
+                    Click(form, "btnSendSingle");
+                    Gui.WaitFor(() => form.Tag == null);
+                }
+                finally { COM.Control.Base.UserPWD = "123456"; }
+                Assert.Equal(new[] { 607, 604, 605, 606 }, Ids(wait, "colProgramIDW"));
+                Assert.Equal(new object[] { 2, "操作失败，请重新登录。" }, new object[] { State(604), Gui.Boxes.Last() });
 
                 Select(wait, "colProgramIDW", 604, 606);
                 Click(form, "btnSendSingle");
@@ -315,7 +340,10 @@ namespace Tests
         public void SendProgramMovesSendsAndCancelsTheList()
         {
             States(3, 3, 3, 2, 3, 6, 3);
-            Form form = Open("TORNEVIO.Bll.SendProgram");
+            COM.Control.Base.AppLang = "EN";
+            Form form;
+            try { form = Open("TORNEVIO.Bll.SendProgram"); }
+            finally { COM.Control.Base.AppLang = "CN"; }
             try
             {
                 DataGridView mast = F<DataGridView>(form, "dgvMast"), send = F<DataGridView>(form, "dgvSend");
@@ -328,9 +356,15 @@ namespace Tests
                 };
                 Click(form, "btnRefAll");
                 Assert.Equal(new[] { 604, 606 }, Ids(mast, "colProgramID"));
+                // in English too the search starts on screen names
+                Gui.Do(() => F<ToolStripTextBox>(form, "txtName").Text = "南站");
+                Click(form, "btnSearch");
+                Assert.Equal(new[] { 606 }, Selected(mast, "colProgramID"));
                 Search(form, 1, "须知", "cmbSearch");
                 Assert.Equal(new[] { 606 }, Selected(mast, "colProgramID"));
 
+                // a refresh empties the send list, so the same rows move down again
+                moveAll();
                 moveAll();
                 Assert.Equal(0, Gui.Do(() => mast.Rows.Count));
                 Assert.Equal(new[] { 604, 606 }, Ids(send, "ColProgramID1"));
