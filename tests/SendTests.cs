@@ -198,10 +198,11 @@ namespace Tests
                 Assert.Equal(new[] { 7, 7 }, new[] { State(604), State(606) });
                 WaitState(604, 5, 606, 6);
                 // a status query that fails once
+                int boxes = Gui.Boxes.Count;
                 Sql("alter table R_ScreenProgram rename to R_ScreenProgram_off");
                 try { Gui.Do(() => Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty)); }
                 finally { Sql("alter table R_ScreenProgram_off rename to R_ScreenProgram"); }
-                Assert.Equal(0, Gui.Do(() => F<DataGridView>(form, "dgvSend").Rows.Count));
+                Assert.True(Gui.Boxes.Count > boxes);
                 Gui.Call(form, "timDefault_Tick", null, EventArgs.Empty);
                 Assert.Equal(new[] { 604 }, Ids(F<DataGridView>(form, "dgvSend"), "colProgramIDS"));
                 Assert.Equal(new[] { 607, 605, 606 }, Ids(wait, "colProgramIDW"));
