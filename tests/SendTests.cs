@@ -209,7 +209,16 @@ namespace Tests
                 DataTable log = Sql("select fFlag, fSendUser, fAuditUser from T_SendLog where fProgramID in (604, 606) order by fProgramID");
                 Assert.Equal(new object[] { 1, "sender", "sender", 0, "sender", "sender" }, log.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
 
+                // a cancel that the server refuses keeps its row
                 Select(wait, "colProgramIDW", 605);
+                COM.Control.Base.UserPWD = "refused";
+                try
+                {
+                    Click(form, "btnCancelSingle");
+                    Gui.WaitFor(() => form.Tag == null);
+                }
+                finally { COM.Control.Base.UserPWD = "123456"; }
+                Assert.Equal(new object[] { 3, 2, "操作失败，请重新登录。" }, new object[] { Gui.Do(() => wait.Rows.Count), State(605), Gui.Boxes.Last() });
                 Click(form, "btnCancelSingle");
                 Gui.WaitFor(() => wait.Rows.Count == 2);
                 Assert.Equal(1, State(605));

@@ -677,7 +677,11 @@ namespace TORNEVIO.Bll
                     }
                 }
             }
-            _client.SendConfigSetCancelAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, nWaitList); //状态0为未发送1为已通过2已撤消
+            int? result = _client.SendConfigSetCancelAll(COM.Control.Base.UserID, COM.Control.Base.UserPWD, nWaitList); //状态0为未发送1为已通过2已撤消
+            if (result < 0 || result == null)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -921,6 +925,10 @@ namespace TORNEVIO.Bll
                 else if (e.Error != null)
                 {
                     MessageBox.Show(this, e.Error.Message);
+                }
+                else if (e.Cancelled)
+                {
+                    new COM.Control.Message("SYS_ERROR", "TIT_ERROR", string.Empty).ShowDialog(this);
                 }
                 else if (this.Tag.Equals(btnSendSingle))
                 {
